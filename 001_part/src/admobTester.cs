@@ -1,0 +1,10 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Has no members and does nothing when attached.
+/// </summary>
+[Serializable]
+public class admobTester : MonoBehaviour
+{
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+using System;
+
+
+[Serializable]
+public class demodayRecord : MonoBehaviour
+{
+    
+    public TextMesh teksti;
+    
+    
+    public void Start()
+    {
+        // Needs a TextMesh on the same object.
+        teksti = gameObject.GetComponent(typeof(TextMesh)) as TextMesh;
+        teksti.text = PlayerPrefs.GetString("PlayerName") + " NEW HIGHSCORE!";
+    }
+
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class destroyInterstitial : MonoBehaviour
+{
+    public void Start () 
+    {
+        // Runs once as the object starts.
+        Mainos.TuhoaInterstitiaali();
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// No members; attaching it has no effect.
+/// </summary>
+public class hideOnlyIphone : MonoBehaviour {
+}

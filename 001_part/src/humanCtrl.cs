@@ -1,0 +1,414 @@
+using System;
+using System.Collections;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class humanCtrl : MonoBehaviour
+{
+	public Transform ragdoll;
+
+	private float initFriction = 1f;
+
+	public float friction = 1f;
+
+	public float sideFriction = 0.99f;
+
+	public float speed = 5;
+
+	private float initSpeed;
+
+	public float acceleration = 1.1f;
+
+	public float deceleration = 0.1f;
+
+	public float turnSpeed = 6;
+
+	public float angleLimit = 81;
+
+	public bool smoothTurn = true;
+
+	public bool noSkidmarks;
+
+	public ParticleSystem skidRight;
+
+	public ParticleSystem skidLeft;
+
+	private bool bump;
+
+	public GameObject exploPrefab;
+
+	public float rayLength = 1.5f;
+
+	public string hitName;
+
+	public bool grounded;
+
+	private float turnAngle;
+
+	private Vector3 curVel = Vector3.zero;
+
+	private float steer;
+
+	private string levelScore;
+
+	private string levelTime;
+
+	public float distToGround;
+
+	public string walkAnim = new string("driver_walk".ToCharArray());
+
+	public string idleAnim = new string("driver_idle".ToCharArray());
+
+	public string jogAnim = new string("driver_jog".ToCharArray());
+
+	public bool cheatEnabled;
+
+	public humanCtrl()
+	{
+	}
+
+	public virtual void Awake()
+	{
+		// Cleared in Awake so that no other script sees a started game before a car is taken over.
+		Score.gameStarted = false;
+	}
+
+	public virtual void Start()
+	{
+		getButtons.SetSteering(turnSpeed, ((UnityEngine.Object)gameObject).name);
+		Score.gameStarted = false;
+		((follower)GameObject.Find(new string("mainCamRoot".ToCharArray())).GetComponent(typeof(follower))).target = transform;
+		GetComponent<Animation>().Play(idleAnim);
+		if (!PlayerPrefs.HasKey(new string("ZombieKillCount".ToCharArray())))
+		{
+			PlayerPrefs.SetInt(new string("ZombieKillCount".ToCharArray()), (int)0);
+		}
+		levelScore = (string)RuntimeServices.op_Addition(MySceneLoader.loadedLevelName(), new string("_score".ToCharArray()));
+		levelTime = (string)RuntimeServices.op_Addition(MySceneLoader.loadedLevelName(), new string("_time".ToCharArray()));
+		Score.gameOver = false;
+		Score.newRecord = false;
+		// A low centre of mass makes the body harder to tip over.
+		GetComponent<Rigidbody>().centerOfMass = new Vector3(0f, -1.5f, 0.2f);
+		if ((UnityEngine.Object)GetComponent(typeof(Collider)))
+		{
+			distToGround = GetComponent<Collider>().bounds.extents.y + 0.1f;
+		}
+		// The walker starts still and speeds up toward initSpeed when no turn input is held.
+		initSpeed = speed;
+		speed = 0;
+		initFriction = friction;
+	}
+
+	public virtual void Cheat()
+	{
+	}
+
+	public virtual void Update()
+	{
+		// Cleared every frame, so Score.time stays 0 while walking; only taking over a car sets
+		// gameStarted to true.
+		Score.gameStarted = false;
+		if (!Score.gameStarted)
+		{
+			Score.time = 0;
+		}
+		if (bump)
+		{
+			Bump();
+		}
+		// After a bump the rest of the frame is skipped; Bump clears the flag, so it only runs
+		// once.
+		if (bump || core.isPaused)
+		{
+			return;
+		}
+		if (Input.GetKeyDown(new string("c".ToCharArray())))
+		{
+			Cheat();
+		}
+		if (cheatEnabled)
+		{
+			transform.Rotate(Vector3.up * Input.GetAxis(new string("Horizontal".ToCharArray())) * 15f);
+			transform.Translate(Vector3.forward * Input.GetAxis(new string("Vertical".ToCharArray())) * 3f);
+		}
+		GroundCheck();
+		float num = Vector3.Angle(curVel, transform.forward);
+		steer = getButtons.steer;
+		if (getButtons.right || !((double)Input.GetAxis(new string("Horizontal".ToCharArray())) <= 0.0))
+		{
+			steer = Mathf.Lerp(steer, 1f, Time.deltaTime * turnSpeed);
+			// Vector3.Angle is never negative, so only the upper limit matters here.
+			if (num < angleLimit && num > -angleLimit)
+			{
+				friction = Mathf.Lerp(friction, sideFriction, Time.deltaTime * deceleration);
+			}
+			else
+			{
+				friction = Mathf.Lerp(friction, initFriction, Time.deltaTime * acceleration);
+			}
+			if (speed > 0.6f)
+			{
+				speed -= Time.deltaTime * deceleration;
+			}
+		}
+		else if (getButtons.left || !((double)Input.GetAxis(new string("Horizontal".ToCharArray())) >= 0.0))
+		{
+			steer = Mathf.Lerp(steer, -1f, Time.deltaTime * turnSpeed);
+			if (num < angleLimit && num > -angleLimit)
+			{
+				friction = Mathf.Lerp(friction, sideFriction, Time.deltaTime * deceleration);
+			}
+			else
+			{
+				friction = Mathf.Lerp(friction, initFriction, Time.deltaTime * acceleration);
+			}
+			if (speed > 0.6f)
+			{
+				speed -= Time.deltaTime * deceleration;
+			}
+		}
+		else
+		{
+			if (smoothTurn)
+			{
+				steer = Mathf.Lerp(steer, 0f, Time.deltaTime * turnSpeed);
+			}
+			else
+			{
+				steer = 0;
+			}
+			friction = Mathf.Lerp(friction, initFriction, Time.deltaTime * acceleration);
+			if (speed < initSpeed)
+			{
+				speed += Time.deltaTime * acceleration;
+			}
+			else
+			{
+				speed = initSpeed;
+			}
+		}
+		turnAngle = steer * turnSpeed;
+		if (!grounded)
+		{
+			// When airborne, speed eases toward 0.1 so the figure drifts rather than stops.
+			speed = Mathf.Lerp(speed, 0.1f, Time.deltaTime * deceleration);
+		}
+		transform.Rotate(Vector3.up * turnAngle * Time.deltaTime * 30f);
+		// Keeps only yaw so the figure stays upright.
+		transform.localEulerAngles = new Vector3((float)0, (float)transform.localEulerAngles.y, 0f);
+		Vector3 vector = default(Vector3);
+		if (grounded)
+		{
+			if (bump)
+			{
+				return;
+			}
+			vector = transform.forward;
+			curVel = Vector3.Lerp(curVel, vector, 5 * Time.deltaTime);
+			if (!noSkidmarks)
+			{
+				// Skid particles start on sharp steering or when curVel is shorter than 0.8 ×
+				// friction.
+				if (steer > 0.7f || steer < -0.7f || !(curVel.sqrMagnitude >= friction * 0.8f * (friction * 0.8f)))
+				{
+					ParticleSystemExtension.SetEmissionRate(skidRight, 30f);
+					ParticleSystemExtension.SetEmissionRate(skidLeft, 30f);
+				}
+				else
+				{
+					ParticleSystemExtension.SetEmissionRate(skidRight, 0f);
+					ParticleSystemExtension.SetEmissionRate(skidLeft, 0f);
+				}
+			}
+		}
+		transform.Translate(curVel * speed * Time.deltaTime, Space.Self);
+		// Falling below y = -5 ends the run the same way a crash does.
+		if (!((double)transform.position.y >= -5.0))
+		{
+			Bump();
+		}
+		GetComponent<Animation>()[walkAnim].speed = (float)Mathf.Clamp(speed, 0.1f, 2.4f);
+		GetComponent<Animation>()[jogAnim].speed = (float)Mathf.Clamp(speed / 3, 1.1f, 1.8f);
+		if (speed > 0.1f && speed < 3.1f)
+		{
+			GetComponent<Animation>().CrossFade(walkAnim, 0.2f);
+		}
+		else if (speed >= 3.1f)
+		{
+			GetComponent<Animation>().CrossFade(jogAnim, 0.2f);
+		}
+		else
+		{
+			GetComponent<Animation>().CrossFade(idleAnim, 0.2f);
+		}
+	}
+
+	public virtual void OnCollisionEnter(Collision collision)
+	{
+		int num;
+		// Layer 8 is the ground layer used by GroundCheck. Ground, Score-tagged and Parked objects
+		// do not count as a crash.
+		if ((num = collision.gameObject.layer) != 8 && !(RuntimeServices.EqualityOperator(collision.gameObject.tag, new string("Score".ToCharArray())))
+           && !(RuntimeServices.EqualityOperator(collision.gameObject.tag, new string("Parked".ToCharArray()))))
+		{
+			bump = true;
+		}
+		else if (RuntimeServices.EqualityOperator(collision.gameObject.tag, new string("Parked".ToCharArray())))
+		{
+			// Hands control to the parked car: tags are swapped so it becomes the Player, the
+			// camera follows it, and this walker is destroyed.
+			GetComponent<Collider>().enabled = false;
+			gameObject.tag = new string("Score".ToCharArray());
+			collision.gameObject.tag = new string("Player".ToCharArray());
+			GetComponent<Rigidbody>().useGravity = false;
+			GetComponent<Rigidbody>().isKinematic = true;
+			carCtrl2 carCtrl = null;
+			carCtrl = (carCtrl2)collision.gameObject.GetComponent(typeof(carCtrl2));
+			carCtrl.StartEngine();
+			follower follower = null;
+			follower = (follower)GameObject.Find(new string("mainCamRoot".ToCharArray())).GetComponent(typeof(follower));
+			follower.target = collision.gameObject.transform;
+			Score.gameStarted = true;
+			UnityEngine.Object.Destroy(gameObject);
+		}
+	}
+
+	public virtual void Blocker()
+	{
+		bump = true;
+	}
+
+	public virtual void Bump()
+	{
+		if (!bump)
+		{
+			return;
+		}
+		bump = false;
+		// Skid emitters are unparented so they outlive this object.
+		if ((UnityEngine.Object)skidRight != (UnityEngine.Object)null && (UnityEngine.Object)skidLeft != (UnityEngine.Object)null)
+		{
+			skidRight.transform.parent = null;
+			skidLeft.transform.parent = null;
+		}
+		Score.GameOver();
+		if ((UnityEngine.Object)GetComponent<Rigidbody>())
+		{
+			UnityEngine.Object.Destroy(GetComponent<Rigidbody>());
+		}
+		if ((UnityEngine.Object)GetComponent<Collider>())
+		{
+			UnityEngine.Object.Destroy(GetComponent<Collider>());
+		}
+		// The ragdoll starts in the same pose as the walker, matched child by child by name.
+		Transform transform = (Transform)UnityEngine.Object.Instantiate(ragdoll, this.transform.position, this.transform.rotation);
+		CopyTransformsRecurse(this.transform, transform);
+		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(this.transform);
+		while (enumerator.MoveNext())
+		{
+			object current = enumerator.Current;
+			if (!(current is Transform))
+			{
+				current = RuntimeServices.Coerce(current, typeof(Transform));
+			}
+			Transform child = (Transform)current;
+			// The walker's own child objects are hidden so that only the ragdoll is seen.
+			child.gameObject.SetActive(false);
+			UnityRuntimeServices.Update(enumerator, (UnityEngine.Object)child);
+		}
+		UnityEngine.Object.Instantiate(exploPrefab, this.transform.position, Quaternion.identity);
+	}
+
+	public static void CopyTransformsRecurse(Transform src, Transform dst)
+	{
+		dst.position = src.position;
+		dst.rotation = src.rotation;
+		((Component)dst).gameObject.SetActive(src.gameObject.activeSelf);
+		Transform transform = null;
+		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(dst);
+		while (enumerator.MoveNext())
+		{
+			object current = enumerator.Current;
+			if (!(current is Transform))
+			{
+				current = RuntimeServices.Coerce(current, typeof(Transform));
+			}
+			transform = (Transform)current;
+			// Find looks only at direct children of src by name; a child with no match keeps its
+			// prefab pose.
+			Transform transform2 = src.Find(transform.name);
+			UnityRuntimeServices.Update(enumerator, (UnityEngine.Object)transform);
+			if ((UnityEngine.Object)transform2)
+			{
+				CopyTransformsRecurse(transform2, transform);
+				UnityRuntimeServices.Update(enumerator, (UnityEngine.Object)transform);
+			}
+		}
+	}
+
+	public virtual void GroundCheck()
+	{
+		if (cheatEnabled)
+		{
+			grounded = false;
+		}
+		else
+		{
+			RaycastHit raycastHit = default(RaycastHit);
+			// The ray starts 0.1 above the pivot and reaches just past the collider's half-height.
+			if (UnityEngine.Physics.Raycast(transform.position + new Vector3((float)0, 0.1f, (float)0), Vector3.down, out raycastHit, distToGround + 0.1f))
+			{
+				// A hit on anything but layer 8 returns early and leaves grounded as it was.
+				if (((Component)raycastHit.collider).gameObject.layer != 8)
+				{
+					return;
+				}
+				hitName = ((UnityEngine.Object)raycastHit.collider).name;
+				grounded = true;
+			}
+			else
+			{
+				grounded = false;
+			}
+		}
+	}
+
+	public virtual IEnumerator ManualRestart()
+	{
+		// Needs at least one touch, even for the R key, and does nothing while an ad or the share
+		// screen is showing.
+		if (Input.touchCount < 1 || Score.adTime || Score.shareScreen)
+		{
+			yield break;
+		}
+		if (Input.GetTouch(0).phase == TouchPhase.Began || Input.GetKeyDown(new string("r".ToCharArray())))
+		{
+			Score.manualRestart = true;
+			yield return (object)new WaitForSeconds(0.1f);
+			MySceneLoader.Reload();
+		}
+	}
+
+	public virtual IEnumerator Restart()
+	{
+		// With the share screen on, the buttons are shown first and the reload waits longer (1 +
+		// 2.1 s against 1.6 + 1.2 s).
+		if ((bool)Score.shareScreen)
+		{
+			yield return (object)new WaitForSeconds(1.0f);
+			Score.shareButtons = true;
+			Score.Restart();
+			yield return (object)new WaitForSeconds(2.1f);
+			MySceneLoader.Reload();
+		}
+		else
+		{
+			yield return (object)new WaitForSeconds(1.6f);
+			Score.Restart();
+			yield return (object)new WaitForSeconds(1.2f);
+			MySceneLoader.Reload();
+		}
+	}
+}

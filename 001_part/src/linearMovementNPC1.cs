@@ -1,0 +1,80 @@
+using System;
+using System.Collections;
+
+[Serializable]
+public class linearMovementNPC1 : UnityEngine.MonoBehaviour
+{
+	public float moveSpeed;
+	
+	public UnityEngine.Vector3 startPos;
+	
+	public float maxDist;
+	
+	public float delay;
+	
+	public bool x;
+	
+	public bool y;
+	
+	public bool z;
+	
+	public bool hold;
+	
+	public linearMovementNPC1()
+	{
+		moveSpeed = 10f;
+		maxDist = 300;
+		delay = 2.8f;
+		z = true;
+	}
+	
+	public virtual void Start()
+	{
+		this.startPos = transform.position;
+		// Starts held; the first Looper wait delays the first move.
+		this.hold = true;
+		((UnityEngine.Rigidbody)(GetComponent(typeof(UnityEngine.Rigidbody)))).velocity = UnityEngine.Vector3.zero;
+		StartCoroutine(Looper());
+	}
+	
+	public virtual void Update()
+	{
+		if (hold)
+			return;
+		// Velocity is reset each frame and scaled by deltaTime, so the actual speed depends on
+		// frame time.
+		if (z)
+		{
+			((UnityEngine.Rigidbody)(GetComponent(typeof(UnityEngine.Rigidbody)))).velocity = transform.forward * UnityEngine.Time.deltaTime * moveSpeed;
+			if (transform.position.z >= maxDist)
+				StartCoroutine(Looper());
+		}
+		else if (y)
+		{
+			((UnityEngine.Rigidbody)(GetComponent(typeof(UnityEngine.Rigidbody)))).velocity = transform.up * UnityEngine.Time.deltaTime * moveSpeed;
+			if (transform.position.y >= maxDist)
+				StartCoroutine(Looper());
+		}
+		else if (x)
+		{
+			((UnityEngine.Rigidbody)(GetComponent(typeof(UnityEngine.Rigidbody)))).velocity = transform.right * UnityEngine.Time.deltaTime * moveSpeed;
+			if (transform.position.x >= maxDist)
+				StartCoroutine(Looper());
+		}
+	}
+	
+	public virtual IEnumerator Looper()
+	{
+		transform.position = this.startPos;
+		this.hold = true;
+		((UnityEngine.Rigidbody)(GetComponent(typeof(UnityEngine.Rigidbody)))).velocity = UnityEngine.Vector3.zero;
+		// The wait is uniform between delay-1 and delay+1, which is 1.8 to 3.8 s by default.
+		yield return new UnityEngine.WaitForSeconds(UnityEngine.Random.Range(delay - 1, delay + 1));
+		if ((bool)((UnityEngine.Object)((UnityEngine.AudioSource)(GetComponent(typeof(UnityEngine.AudioSource)))))) ((UnityEngine.AudioSource)(GetComponent(typeof(UnityEngine.AudioSource)))).Play();
+		hold = false;
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+
+[Serializable]
+public class volume : MonoBehaviour
+{
+	public volume()
+	{
+	}
+
+	public virtual void Start()
+	{
+		// A missing key reads as 0, so audio stays silent until set.
+		AudioListener.volume = PlayerPrefs.GetFloat("SFXVolume");
+	}
+
+	public virtual void Main()
+	{
+	}
+}
