@@ -84,7 +84,7 @@ public static void Start(){
 
 	// Hides the banner at start; GameOver shows it again.
 	PrepareAd();
-	Mainos.PiilotaBanneri();
+	if (AdManager.Instance) AdManager.Instance.PiilotaBanneri();
 	
 	currentCheckpoint = 0;
 	lapCount = 0;
@@ -119,10 +119,10 @@ public static void GameOver(){
     	
     	// GameManager.Instance must exist, because it is used without a null check.
     	GameManager.Instance.GameOver();
-		Mainos.NaytaBanneri();
+		if (AdManager.Instance) AdManager.Instance.NaytaBanneri();
     	gameOver = true;
     	CrashCounter();
-    	Mainos.NollaaRajoitin();
+    	if (AdManager.Instance) AdManager.Instance.NollaaRajoitin();
 }
 
 public static void Restart(){
@@ -137,7 +137,7 @@ public static void PrepareAd(){
 }
 
 public static void AdTime(){
-		Mainos.NaytaInterstitiaali();		
+		if (AdManager.Instance) AdManager.Instance.NaytaInterstitiaali();		
     	adTime = false;   	  
 }
 

@@ -6,7 +6,7 @@ public class alphaFade : MonoBehaviour {
 	public float fadeSpeed = 0.8f;
 	public Renderer rendi;
 	
-	void Start () {
+	public void Start () {
 		rendi = GetComponent<Renderer>();
 		Color c = rendi.material.color;
 		// Starting above 1 holds full opacity briefly; at 0.8 per second the fade takes about 1.4

@@ -19,9 +19,8 @@ public class buttonAdsPls : MonoBehaviour
 
     public virtual void CheckStatus()
     {
-        // Needs a component on the same object that handles VideoStatus, or SendMessage logs an
-        // error.
-        this.SendMessage("VideoStatus");
+        // Polls AdManager's rewarded video status.
+        if (AdManager.Instance) AdManager.Instance.getRewardBasedVideoStatus();
     }
 
     // Update is called once per frame
@@ -51,7 +50,7 @@ public class buttonAdsPls : MonoBehaviour
     {
         if (disabled) return;
         if (blacken) blacken.SetActive(true);
-        this.SendMessage("PyydaRewardBasedVideo");
+        if (AdManager.Instance) AdManager.Instance.PyydaRewardBasedVideo();
         // Requesting an ad also closes the purchase pause.
         Purchase.UnPause();
     }

@@ -30,8 +30,8 @@ public class buttonGoTo : MonoBehaviour {
 		
 		if (teksti) teksti.text = loadText;
 		yield return null;
-		// Going to the title also hides the banner through Mainos.
-		if (whereTo == "title") Mainos.PiilotaBanneri();
+		// Going to the title also hides the banner through AdManager.
+		if (whereTo == "title" && AdManager.Instance) AdManager.Instance.PiilotaBanneri();
 		MySceneLoader.LoadLevel(whereTo);
 	}
 }

@@ -163,7 +163,7 @@ public class buttonStartNew : MonoBehaviour
 
         string achievementinNimi = null;
         achievementinNimi = "achievement_" + level;
-        gameObject.SendMessage("SubmitAchievement", achievementinNimi, SendMessageOptions.DontRequireReceiver);
+        GPManager.Instance?.ReportAchievementProgress(Seldetec.Strings.GetAchievementID(achievementinNimi), 100);
 
         // Locks title clicks so no other button reacts while the scene loads.
         Score.Lukitse(true);
@@ -188,7 +188,7 @@ public class buttonStartNew : MonoBehaviour
 
         if (PlayerPrefs.GetInt("CurrentSpecial") < 1)
         {
-            SendMessage("LuoRewardBasedVideo");
+            if (AdManager.Instance) AdManager.Instance.LuoRewardBasedVideo();
 
             PlayerPrefs.SetString("CurrentSelection", level);
             PlayerPrefs.SetInt("CurrentPrice", price);

@@ -259,7 +259,7 @@ public class carCtrl2 : MonoBehaviour
         // The achievement is sent on every theft from the 20th to the 24th. It is not sent after
         // that.
         if (howManyStolenCars >=20 && howManyStolenCars<25)
-            gameObject.SendMessage("SubmitAchievement", "achievement_cleptomaniac", SendMessageOptions.DontRequireReceiver);
+            GPManager.Instance?.ReportAchievementProgress(Seldetec.Strings.GetAchievementID("achievement_cleptomaniac"), 100);
         // The skid markers are told the car is no longer parked, so they start drawing.
         skidL.SetParked(parked);
         skidR.SetParked(parked);
@@ -352,7 +352,7 @@ public class carCtrl2 : MonoBehaviour
                             if (bulldozerHits >= 10 && PlayerPrefs.GetInt("BlueCollarHero") < 1)
                             {
                                 PlayerPrefs.SetInt("BlueCollarHero", 1);
-                                gameObject.SendMessage("SubmitAchievement", "achievement_blue_collar_hero", SendMessageOptions.DontRequireReceiver);
+                                GPManager.Instance?.ReportAchievementProgress(Seldetec.Strings.GetAchievementID("achievement_blue_collar_hero"), 100);
                             }
                         }
                         yield break;
@@ -446,15 +446,15 @@ public class carCtrl2 : MonoBehaviour
         string proAchName = "achievement_" + MySceneLoader.loadedLevelName() + "_pro";
         string survAchName = "achievement_" + MySceneLoader.loadedLevelName() + "_survivalist";
         if (Score.time == 19.95f)
-            gameObject.SendMessage("SubmitAchievement", "achievement_never_forget", SendMessageOptions.DontRequireReceiver);
+            GPManager.Instance?.ReportAchievementProgress(Seldetec.Strings.GetAchievementID("achievement_never_forget"), 100);
         if (Score.score == 6)
-            gameObject.SendMessage("SubmitAchievement", "achievement_6__1", SendMessageOptions.DontRequireReceiver);
+            GPManager.Instance?.ReportAchievementProgress(Seldetec.Strings.GetAchievementID("achievement_6__1"), 100);
 		if (Score.time >= 30 && Score.time < 90)
-            gameObject.SendMessage("SubmitAchievement", niceRunAchName, SendMessageOptions.DontRequireReceiver);
+            GPManager.Instance?.ReportAchievementProgress(Seldetec.Strings.GetAchievementID(niceRunAchName), 100);
         else if (Score.time >= 90 && Score.time < 180)
-            gameObject.SendMessage("SubmitAchievement", proAchName, SendMessageOptions.DontRequireReceiver);
+            GPManager.Instance?.ReportAchievementProgress(Seldetec.Strings.GetAchievementID(proAchName), 100);
         else if (Score.time >= 180)
-            gameObject.SendMessage("SubmitAchievement", survAchName, SendMessageOptions.DontRequireReceiver);
+            GPManager.Instance?.ReportAchievementProgress(Seldetec.Strings.GetAchievementID(survAchName), 100);
         if (Score.score > PlayerPrefs.GetInt(levelScore))
             PlayerPrefs.SetInt(levelScore, Score.score);
         // A longer survival time is the record that counts here. Score only updates the stored
@@ -660,11 +660,11 @@ public class carCtrl2 : MonoBehaviour
             skidmarksRight = new ParticleSystem[3];
 
             skidmarksLeft[0] = skidLeft.gameObject.GetComponent<ParticleSystem>();
-            skidmarksLeft[1] = skidLeft.gameObject.GetComponent<ParticleSystem>();
-            skidmarksLeft[2] = skidLeft.gameObject.GetComponent<ParticleSystem>();
+            skidmarksLeft[1] = skidSandLeftPrefab.GetComponent<ParticleSystem>();
+            skidmarksLeft[2] = skidSnowLeftPrefab.GetComponent<ParticleSystem>();
             skidmarksRight[0] = skidRight.gameObject.GetComponent<ParticleSystem>();
-            skidmarksRight[1] = skidRight.gameObject.GetComponent<ParticleSystem>();
-            skidmarksRight[2] = skidRight.gameObject.GetComponent<ParticleSystem>();
+            skidmarksRight[1] = skidSandRightPrefab.GetComponent<ParticleSystem>();
+            skidmarksRight[2] = skidSnowRightPrefab.GetComponent<ParticleSystem>();
 
         }
 

@@ -237,9 +237,7 @@ public class carTestii : MonoBehaviour {
 				BackLeftWheel.sidewaysFriction = tempWFC3;
 				float tempStiffness4 = 0;
 				WheelFrictionCurve tempWFC4 = BackLeftWheel.forwardFriction;
-				// The rear forward grip recovers toward rearSidewaysFriction, not
-				// rearForwardFriction.
-				tempStiffness4 = Mathf.Lerp(BackLeftWheel.forwardFriction.stiffness, rearSidewaysFriction, Time.fixedDeltaTime * frictionRecoverSpeed); 
+				tempStiffness4 = Mathf.Lerp(BackLeftWheel.forwardFriction.stiffness, rearForwardFriction, Time.fixedDeltaTime * frictionRecoverSpeed); 
 				tempWFC4.stiffness = tempStiffness4; 
 				BackLeftWheel.forwardFriction = tempWFC4;}
 				if(BackRightWheel!=null){
@@ -250,7 +248,7 @@ public class carTestii : MonoBehaviour {
 				BackRightWheel.sidewaysFriction = tempWFC5;
 				float tempStiffness6 = 0;
 				WheelFrictionCurve tempWFC6 = BackRightWheel.forwardFriction;
-				tempStiffness6 = Mathf.Lerp(BackRightWheel.forwardFriction.stiffness, rearSidewaysFriction, Time.fixedDeltaTime * frictionRecoverSpeed); 
+				tempStiffness6 = Mathf.Lerp(BackRightWheel.forwardFriction.stiffness, rearForwardFriction, Time.fixedDeltaTime * frictionRecoverSpeed); 
 				tempWFC6.stiffness = tempStiffness6; 
 				BackRightWheel.forwardFriction = tempWFC6;}
 			}
@@ -304,9 +302,9 @@ public class carTestii : MonoBehaviour {
 				Tilting();
 
 			}
-			// Falling below y -5 calls Bump, but that only acts when bump is already true.
+			// Falling below y -5 counts as a crash.
 			if(transform.position.y<-5)
-				Bump();
+				{ bump = true; Bump(); }
 		}
 	}
 	

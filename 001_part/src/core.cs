@@ -53,8 +53,8 @@ public class core : MonoBehaviour {
 		restarted = false;
     	
 		// Creates the banner and hides it right away, so it only appears at game over.
-		SendMessage("LuoBanneri");
-		SendMessage("PiilotaBanneri");
+		if (AdManager.Instance) AdManager.Instance.LuoBanneri();
+		if (AdManager.Instance) AdManager.Instance.PiilotaBanneri();
 		
 		int lisays = 0;
 		
@@ -74,9 +74,9 @@ public class core : MonoBehaviour {
 					// Of the ads that are shown, about 40% are interstitials and the rest are
 					// reward videos.
 					if(Random.value < 0.4f)
-						SendMessage("NaytaInterstitiaali");
+						AdManager.Instance?.NaytaInterstitiaali();
 					else
-						SendMessage("NaytaRewardBasedVideo");				
+						AdManager.Instance?.NaytaRewardBasedVideo();				
 				}
 
 			}else{
@@ -98,7 +98,7 @@ public class core : MonoBehaviour {
 	IEnumerator Restart() {
     	
 		restarted = true;
-		SendMessage("NaytaBanneri");
+		if (AdManager.Instance) AdManager.Instance.NaytaBanneri();
     	
 		// The share screen waits 1 second and shows the share buttons; otherwise the wait is 1.5
 		// seconds.

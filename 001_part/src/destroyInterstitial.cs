@@ -7,6 +7,6 @@ public class destroyInterstitial : MonoBehaviour
     public void Start () 
     {
         // Runs once as the object starts.
-        Mainos.TuhoaInterstitiaali();
+        if (AdManager.Instance) AdManager.Instance.TuhoaInterstitiaali();
     }
 }

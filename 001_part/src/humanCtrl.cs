@@ -223,7 +223,7 @@ public class humanCtrl : MonoBehaviour
 				}
 			}
 		}
-		transform.Translate(curVel * speed * Time.deltaTime, Space.Self);
+		transform.Translate(curVel * speed * Time.deltaTime, Space.World);
 		// Falling below y = -5 ends the run the same way a crash does.
 		if (!((double)transform.position.y >= -5.0))
 		{

@@ -19,7 +19,7 @@ public class JSUseExample : MonoBehaviour {
 
 		if (GUI.Button(new Rect(10, 70, 200, 70), "Connect"))
 		{
-			gameObject.SendMessage("ConnectToPlaySertivce");
+			gameObject.SendMessage("ConnectToPlayService");
 		}
 	}
 

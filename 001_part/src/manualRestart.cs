@@ -26,7 +26,7 @@ public class manualRestart : MonoBehaviour {
 			yield return new WaitForSeconds(0.1f * Time.timeScale);
 		}
 		
-		Mainos.PiilotaBanneri();
+		if (AdManager.Instance) AdManager.Instance.PiilotaBanneri();
 		MySceneLoader.Reload();
 	}
 

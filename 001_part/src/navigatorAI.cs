@@ -78,7 +78,7 @@ public class navigatorAI : MonoBehaviour
         GameObject.Instantiate(exploPrefab, this.transform.position, Quaternion.Euler(-90f, 0, 0));
         // Children are unparented as they go, so each piece drops from the hierarchy and then
         // lives on its own for 2 s.
-        foreach (Transform piece in this.transform)
+        foreach (Transform piece in System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<Transform>(this.transform)))
         {
             piece.parent = null;
             piece.gameObject.AddComponent(typeof(Rigidbody));

@@ -26,7 +26,7 @@ public class priceTag2 : MonoBehaviour {
 		else if (PlayerPrefs.GetString("CurrentSelection") == "PLANE")
 			teksti.text = LocalizationManager.Instance.data[PlayerPrefs.GetInt("Language")]["CURRENT PURCHASES"] + ": " + Purchase.currentPurchases + "/10";
 		else if (PlayerPrefs.GetString("CurrentSelection") == "TRUCK")
-			teksti.text = LocalizationManager.Instance.data[PlayerPrefs.GetInt("Language")]["CURRENT PURCHASES"] + ": " + Purchase.currentPurchases + "/5";
+			teksti.text = LocalizationManager.Instance.data[PlayerPrefs.GetInt("Language")]["CURRENT PURCHASES"] + ": " + Purchase.currentPurchases + "/7";
 	}
 	
 	public virtual void Colorize () {

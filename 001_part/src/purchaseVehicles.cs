@@ -5,9 +5,8 @@ public class purchaseVehicles : MonoBehaviour {
 
 	public virtual void Click () {
 		Purchase.Pause();
-		// Asks a component on this object to load a reward video; SendMessage without options logs
-		// an error if no receiver exists.
-		SendMessage ("LuoRewardBasedVideo");	// ilmainen rahaa
+		// Asks AdManager to load a reward video.
+		if (AdManager.Instance) AdManager.Instance.LuoRewardBasedVideo();	// ilmainen rahaa
 
 	}
     

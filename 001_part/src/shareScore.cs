@@ -131,7 +131,7 @@ public class shareScore : MonoBehaviour
 			{
 				text = "Played SELDETEC and got highscore at " + uppername + ": " + Score.niceTime + ". Can YOU beat me? http://studio.example/seldetec @examplestudio #pakohighscore #noescape"; 
 				
-				osoite = twitterAddress + "?text=" + WWW.EscapeURL(text) + "&amp;lang=" + WWW.EscapeURL(lang);
+				osoite = twitterAddress + "?text=" + WWW.EscapeURL(text) + "&lang=" + WWW.EscapeURL(lang);
 				osoite = osoite.Replace("+", "%20");
 				Application.OpenURL(osoite);
 			}

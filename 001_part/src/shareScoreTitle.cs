@@ -107,7 +107,7 @@ public class shareScoreTitle : MonoBehaviour
 			{
 				text = "Played SELDETEC and got highscore at " + uppername + ": " + PlayerPrefs.GetString(lowername + "_niceTime") + ". Can YOU beat me? http://studio.example/seldetec @examplestudio #pakohighscore #noescape"; 
 				
-				osoite = twitterAddress + "?text=" + WWW.EscapeURL(text) + "&amp;lang=" + WWW.EscapeURL(lang);
+				osoite = twitterAddress + "?text=" + WWW.EscapeURL(text) + "&lang=" + WWW.EscapeURL(lang);
 				osoite = osoite.Replace("+", "%20");
 				Application.OpenURL(osoite);
 			}

@@ -17,8 +17,12 @@ public class skidmarks : MonoBehaviour {
 	[SerializeField]
 	public ParticleEmitter particles;
 
+	public static skidmarks instance;
+
 	public skidmarks() {
 	}
+
+	public virtual void  Awake () { instance = this; }
 
 	public virtual void  Start () {
 		// With an empty nn array no skid switching happens at all.

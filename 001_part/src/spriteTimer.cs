@@ -32,6 +32,7 @@ public class spriteTimer : MonoBehaviour {
 		// Takes the hundredths digit of Score.time: 12.347 rounds to 1235, giving 5.
 		index = (int) Mathf.Round(Score.time*100);
 		index %= 10;
+		spriteRenderer.sprite = frames[index];
 		print(index);
 	}
 

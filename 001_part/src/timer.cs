@@ -16,9 +16,9 @@ public class timer : MonoBehaviour {
 		if(disableIfPaused && core.isPaused){
 			return;
 		}
-		if(!Score.gameOver){
-			// Dividing by timeScale counts real time even during slow motion; a timeScale of 0
-			// would give infinity.
+		if(!Score.gameOver && Time.timeScale > 0){
+			// Dividing by timeScale counts real time even during slow motion; while paused
+			// (timeScale 0) the clock stops.
 			Score.time += Time.deltaTime * (1/Time.timeScale);
 			// Only the desert level also keeps a lap time.
 			if(MySceneLoader.loadedLevelName() == "desert"){

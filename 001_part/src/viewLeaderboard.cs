@@ -73,7 +73,7 @@ public class viewLeaderboard : MonoBehaviour
 			yield return new WaitForSeconds(0.1f);
 		}
 		transform.localScale = startScale;
-		gameObject.SendMessage("ShowLeaderboard", leaderboard);
+		GPManager.Instance.ShowScores(Seldetec.Strings.ConvertToID(leaderboard));
 	}
 
 	public virtual void Main()

@@ -537,7 +537,7 @@ public class GPManager : MonoBehaviour
         // Clears the movement and shows "..." until the callback fills in the real rank.
         PlayerPrefs.SetInt("RankMovement", 0);
         debugMsg = "load rank..";
-        strRankCode = "pakoforever_best_time_rank";
+        strRankCode = levelname.Replace("_time", "_rank");
         strPrevRankCode = "pakoforever_best_time_previousRank";
 
         PlayerPrefs.SetString(strRankCode, "...");
@@ -547,7 +547,7 @@ public class GPManager : MonoBehaviour
         {
 
             leaderboardi = Social.CreateLeaderboard();
-            leaderboardi.id = levelname;
+            leaderboardi.id = Seldetec.Strings.ConvertToID(levelname);
 
             // A stored value of 0 means no earlier rank, so no movement is calculated.
             previousRank = PlayerPrefs.GetInt(strPrevRankCode);

@@ -69,7 +69,7 @@ public class buttonGoToCS : MonoBehaviour {
         // The banner is hidden only when going to the title or stage select scenes.
         if(whereTo == "title" || whereTo == "selectStage")
         {
-            Mainos.PiilotaBanneri();
+            if (AdManager.Instance) AdManager.Instance.PiilotaBanneri();
         }
                 MySceneLoader.LoadLevel(whereTo);
             }

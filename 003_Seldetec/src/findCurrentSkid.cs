@@ -10,9 +10,9 @@ public class findCurrentSkid : MonoBehaviour {
 
         ps = GetComponent<ParticleSystem>();
 
-        // Copies settings from the current skid particle system; Skidmarker.instance must exist
+        // Copies settings from the current skid particle system; skidmarks.instance must exist
         // before this Start runs.
-        mySkid = Skidmarker.instance.currentSkid;
+        mySkid = skidmarks.instance.currentSkid;
 
         ps.startLifetime = mySkid.startLifetime;
         ps.startSize = mySkid.startSize;

@@ -208,7 +208,7 @@ namespace Seldetec
         }
 
         /// <summary>
-        /// Counts earned achievements through GooglePlayManager, marks each one's vehicle as
+        /// Counts earned achievements through GPManager, marks each one's vehicle as
         /// purchased, and applies the same thresholds.
         /// </summary>
         void AchievementStatus()
@@ -220,7 +220,7 @@ namespace Seldetec
             // Also stops at Length - 1, so the last achievement is never checked.
             for (int q = 0; q < ACHIEVEMENTS_IDS.Length - 1; q++)
             {
-                bool savedAchievenment = GooglePlayManager.Instance.CheckAchievement(ACHIEVEMENTS_IDS[q]);
+                bool savedAchievenment = GPManager.Instance.IsAchievementComplete(ACHIEVEMENTS_IDS[q]);
                 if (savedAchievenment)
                 {
                     laskuri = laskuri + 1;

@@ -9,10 +9,10 @@ public static class Buy
 {
 	
 	/// <summary>
-	/// ProductName must equal an achievement name known to GooglePlayManager.
+	/// ProductName must equal an achievement name known to Strings.GetAchievementID.
 	/// </summary>
 	public static void Product(string ProductName) {
-	  GooglePlayManager.Instance.UnlockAchievementByName(ProductName);
+	  GPManager.Instance.ReportAchievementProgress(Strings.GetAchievementID(ProductName), 100);
 	}
 }
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 namespace Seldetec
 {
     /// <summary>
-    /// Thin wrapper that forwards sign-in and sign-out to GooglePlayManager, for example from UI
+    /// Thin wrapper that forwards sign-in and sign-out to GPManager, for example from UI
     /// events.
     /// </summary>
     public class CSharpAPIHelper : MonoBehaviour
@@ -16,12 +16,12 @@ namespace Seldetec
 
         public void ConnectToPlayService()
         {
-            GooglePlayManager.Instance.SigningIn();
+            GPManager.Instance.SignIn();
         }
 
         public void DisConnectFromPlayService()
         {
-            GooglePlayManager.Instance.SigningOut();
+            GPManager.Instance.SignOut();
         }
     }
 }

@@ -25,11 +25,11 @@ namespace Seldetec {
                 // The cloud check runs only when DataManager exists.
                 if (DataManager.Instance != null) {
                     DataManager.Instance.Save();
-                    GooglePlayManager.Instance.CheckCloudSave();
+                    GPManager.Instance.SaveToCloud();
                 }
             }
             else if (loading) {
-                GooglePlayManager.Instance.showUI();
+                GPManager.Instance.showUI();
             }
         }
     }

@@ -79,7 +79,7 @@ public class GpReportScoreHelper : MonoBehaviour
 		long score       = (long)Mathf.Round( (PlayerPrefs.GetFloat(LEVEL_TIME) * 1000.0f));
 		
 		// this submits the score to Google Play
-		GooglePlayManager.Instance.SubmitScoreById(leaderBoardID, score);
+		GPManager.Instance.ReportScore(leaderBoardID, score);
 	}
 	/// <summary>
 	/// Takes the full PlayerPrefs key, with the "_time" suffix, and uses it both to pick the board
@@ -108,7 +108,6 @@ public class GpReportScoreHelper : MonoBehaviour
 		if (LEADERBOARD_NAME == "moon_time") {		leaderBoardID = "LEADERBOARD_ID_MOON";	}
 		
 		
-		// This name list stops at "lap_time", so the later levels leave leaderBoardNAME unchanged.
 		if (LEADERBOARD_NAME == "mall_time") { 		leaderBoardNAME = "leaderboard_mall";	}
 		if (LEADERBOARD_NAME == "suburbia_time") {	leaderBoardNAME = "leaderboard_suburbia";}
 		if (LEADERBOARD_NAME == "cemetery_time") {	leaderBoardNAME = "leaderboard_cemetery";}
@@ -121,15 +120,12 @@ public class GpReportScoreHelper : MonoBehaviour
 		if (LEADERBOARD_NAME == "global_time") {	leaderBoardNAME = "leaderboard_global";	}
 		if (LEADERBOARD_NAME == "lap_time") {		leaderBoardNAME = "leaderboard_fastest_lap";}
 		
-		// These branches test the bare level name, not the "_time" form, and write a lowercase
-		// name into leaderBoardID. They run after the block above, so for these keys they set the
-		// value that is submitted.
-		if (LEADERBOARD_NAME == "beach") {	leaderBoardID = "leaderboard_beach";	}
-		if (LEADERBOARD_NAME == "hockey") {	leaderBoardID = "leaderboard_hockey";	}
-		if (LEADERBOARD_NAME == "finland") {leaderBoardID = "leaderboard_finland";	}
-		if (LEADERBOARD_NAME == "trailerpark") {leaderBoardID = "leaderboard_trailerpark";	}
-		if (LEADERBOARD_NAME == "launchsite") { leaderBoardID = "leaderboard_launchsite";	}
-		if (LEADERBOARD_NAME == "moon") { 		leaderBoardID = "leaderboard_moon";	}
+		if (LEADERBOARD_NAME == "beach_time") {	leaderBoardNAME = "leaderboard_beach";	}
+		if (LEADERBOARD_NAME == "hockey_time") {	leaderBoardNAME = "leaderboard_hockey";	}
+		if (LEADERBOARD_NAME == "finland_time") {leaderBoardNAME = "leaderboard_finland";	}
+		if (LEADERBOARD_NAME == "trailerpark_time") {leaderBoardNAME = "leaderboard_trailerpark";	}
+		if (LEADERBOARD_NAME == "launchsite_time") { leaderBoardNAME = "leaderboard_launchsite";	}
+		if (LEADERBOARD_NAME == "moon_time") { 		leaderBoardNAME = "leaderboard_moon";	}
 	  
 	  
 	  
@@ -140,7 +136,7 @@ public class GpReportScoreHelper : MonoBehaviour
 	long score       = (long)Mathf.Round( (PlayerPrefs.GetFloat(LEADERBOARD_NAME) * 1000.0f));
 	
 	// this submits the score to Google Play
-	GooglePlayManager.Instance.SubmitScoreById(leaderBoardID, score);
+	GPManager.Instance.ReportScore(leaderBoardID, score);
 	}
 	
 	/// <summary>
@@ -174,7 +170,7 @@ public class GpReportScoreHelper : MonoBehaviour
 	long score       = (long)Mathf.Round( (PlayerPrefs.GetFloat(LEADERBOARD_NAME) * 1000.0f));
 	
 	// this submits the score to Google Play
-	GooglePlayManager.Instance.SubmitScoreById(leaderBoardID, score);
+	GPManager.Instance.ReportScore(leaderBoardID, score);
 	}
 	
 }

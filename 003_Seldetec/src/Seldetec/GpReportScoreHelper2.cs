@@ -15,8 +15,6 @@ public class GpReportScoreHelper2 : MonoBehaviour
 		// Logs the raw level name before any lookup, so an unmatched name can still be spotted in
 		// the log.
 		Debug.Log("gpHelper2, SUBMIT score " + LEVEL_NAME);
-		// This table has no launchsite or moon entries. For those names the ID from an earlier
-		// call on this component is kept.
 		if (LEVEL_NAME == "mall") { 		leaderBoardID = "LEADERBOARD_ID_MALL";	}
 		if (LEVEL_NAME == "suburbia") {	leaderBoardID = "LEADERBOARD_ID_SUBURBIA";	}
 		if (LEVEL_NAME == "cemetery") {	leaderBoardID = "LEADERBOARD_ID_CEMETERY";	}
@@ -30,6 +28,8 @@ public class GpReportScoreHelper2 : MonoBehaviour
 		if (LEVEL_NAME == "hockey") {		leaderBoardID = "LEADERBOARD_ID_HOCKEY";	}
 		if (LEVEL_NAME == "finland") {	leaderBoardID = "LEADERBOARD_ID_FINLAND";	}
 		if (LEVEL_NAME == "trailerpark") {leaderBoardID = "LEADERBOARD_ID_TRAILERPARK";	}
+		if (LEVEL_NAME == "launchsite") { leaderBoardID = "LEADERBOARD_ID_LAUNCHSITE";	}
+		if (LEVEL_NAME == "moon") { 		leaderBoardID = "LEADERBOARD_ID_MOON";	}
 		if (LEVEL_NAME == "global") { 	leaderBoardID = "LEADERBOARD_ID_GLOBAL";	}
 	  
 		
@@ -47,6 +47,8 @@ public class GpReportScoreHelper2 : MonoBehaviour
 		if (LEVEL_NAME == "hockey") {		leaderBoardNAME = "leaderboard_hockey";	}
 		if (LEVEL_NAME == "finland") {	leaderBoardNAME = "leaderboard_finland";}
 		if (LEVEL_NAME == "trailerpark") {leaderBoardNAME = "leaderboard_trailerpark";}
+		if (LEVEL_NAME == "launchsite") { leaderBoardNAME = "leaderboard_launchsite";	}
+		if (LEVEL_NAME == "moon") { 		leaderBoardNAME = "leaderboard_moon";}
 		if (LEVEL_NAME == "global") { 	leaderBoardNAME = "leaderboard_global";	}
 	  
 	  
@@ -61,7 +63,7 @@ public class GpReportScoreHelper2 : MonoBehaviour
 		Debug.Log("submitting score " + score + " to: " + leaderBoardNAME);
 		// Submits whole milliseconds, for example 45.5 s becomes 45500. An unset "_time" key reads
 		// as 0 and is submitted as 0.
-		GooglePlayManager.Instance.SubmitScoreById(leaderBoardID, score);
+		GPManager.Instance.ReportScore(leaderBoardID, score);
 	}
 }
 }

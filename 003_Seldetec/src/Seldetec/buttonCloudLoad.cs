@@ -39,7 +39,7 @@ namespace Seldetec
 
             }
 
-            GooglePlayManager.Instance.showUI();
+            GPManager.Instance.showUI();
 
         }
     }

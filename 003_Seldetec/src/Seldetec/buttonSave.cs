@@ -3,7 +3,7 @@ using UnityEngine;
 namespace Seldetec
 {
     /// <summary>
-    /// Button that resumes normal time, plays its sound if present, and asks GooglePlayManager to
+    /// Button that resumes normal time, plays its sound if present, and asks GPManager to
     /// save; the pressed material is swapped straight back within the same call.
     /// </summary>
     public class buttonSave : MonoBehaviour
@@ -41,7 +41,7 @@ namespace Seldetec
             {
                 GetComponent<Renderer>().material = materials[0];
             }
-            GooglePlayManager.Instance.Save();
+            GPManager.Instance.SaveToCloud();
         }
     }
 }

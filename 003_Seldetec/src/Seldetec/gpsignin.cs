@@ -7,8 +7,8 @@ public class gpSignIn : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		// Sign-in runs in Awake, so it starts before any Start method in the same scene, including
-		// syncScore's CheckScore.
-		GooglePlayManager.Instance.Authenticate();
+		// syncScore's LoadRank.
+		GPManager.Instance?.SignIn();
 	}
 	
 	void Start () {

@@ -13,7 +13,7 @@ public class syncScore : MonoBehaviour
 	void Start () 
 	{
 	  // Runs once when the object starts, so the check happens only on scene load.
-	  GooglePlayManager.Instance.CheckScore(leaderboardName);
+	  GPManager.Instance.LoadRank(leaderboardName);
 
 	}
 	private void Tsekkaa(string boardname) 
