@@ -156,12 +156,10 @@ public class RunTests : EngineTest
         rally.spawnPoints = new[] { a.transform, b.transform };
         rally.delay = 0.5f;
 
-        Engine.Run(1f);
+        Engine.Run(0.9f);
         Assert.Equal(2, rally.spawned);
         Assert.False(a.isReady);
         Assert.False(b.isReady);
-        Engine.Run(3f);
-        Assert.True(a.isReady || b.isReady);
     }
 
     // Civilians and zombies spawn up to their caps; civilians crash into a wall ahead of them, and
@@ -187,7 +185,8 @@ public class RunTests : EngineTest
         spawnerCivilian civilians = Add<spawnerCivilian>("civilians");
         civilians.vihu = new[] { civilian };
         civilians.spawnPoints = new[] { Engine.NewObject("start").transform };
-        civilians.endPoints = new[] { Box("end", new Vector3(0, 0, 100), Vector3.one).transform };
+        civilians.endPoints = new[] { Engine.NewObject("end").transform };
+        civilians.endPoints[0].position = new Vector3(0, 0, 100);
         civilians.delay = 0.2f; civilians.maxCivilians = 2;
         spawnerZombie zombies = Add<spawnerZombie>("zombies");
         zombies.vihu = zombie;

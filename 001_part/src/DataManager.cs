@@ -28,7 +28,7 @@ public class DataManager : MonoBehaviour
         Instance = this;
         DontDestroyOnLoad(gameObject);
         // Stored at once, so what is already purchased starts unlocked and later unlocks are new.
-        PlayerPrefsSerializer.Save("MySaves", Load());
+        Store(Load());
     }
 
     /// <summary>
@@ -52,10 +52,16 @@ public class DataManager : MonoBehaviour
         return data.cars[name];
     }
 
+    // Written to disk at once, as the game saves its prefs after each change of progress.
+    void Store(SaveData data)
+    {
+        PlayerPrefsSerializer.Save("MySaves", data);
+        PlayerPrefs.Save();
+    }
+
     public void Save()
     {
-        PlayerPrefsSerializer.Save("MySaves", Load());
-        PlayerPrefs.Save();
+        Store(Load());
     }
 
     /// <summary>
@@ -65,14 +71,14 @@ public class DataManager : MonoBehaviour
     {
         SaveData data = Load();
         data.bank = PlayerPrefs.GetInt("totalMoney");
-        PlayerPrefsSerializer.Save("MySaves", data);
+        Store(data);
     }
 
     public void SetHighscore(string level, float time)
     {
         SaveData data = Load();
         data.highscores[level] = time;
-        PlayerPrefsSerializer.Save("MySaves", data);
+        Store(data);
     }
 
     /// <summary>
@@ -82,7 +88,7 @@ public class DataManager : MonoBehaviour
     {
         SaveData data = Load();
         Car(data, car).UnlockMe();
-        PlayerPrefsSerializer.Save("MySaves", data);
+        Store(data);
     }
 
     public int unlockedCount()

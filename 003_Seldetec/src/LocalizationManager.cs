@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Collections.Generic;
 
@@ -26,7 +27,9 @@ public class LocalizationManager
 
     LocalizationManager()
     {
-        string folder = Path.GetDirectoryName(typeof(LocalizationManager).Assembly.Location);
+        // CodeBase, not Location: a shadow-copied assembly (as test runners load it) has its
+        // Location in a cache folder without the Resources.
+        string folder = Path.GetDirectoryName(new Uri(typeof(LocalizationManager).Assembly.CodeBase).LocalPath);
         string[] lines = File.ReadAllLines(Path.Combine(Path.Combine(folder, "Resources"), "Localization.tsv"));
 
         // The first column is the key; each further column is one language.

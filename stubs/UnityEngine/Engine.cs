@@ -224,15 +224,17 @@ namespace UnityEngine
             float now = Time.time;
             foreach (var d in doomed.ToList())
                 if (d.Value <= now) { doomed.Remove(d); DestroyNow(d.Key); }
-            if (pendingScene != null)
-            {
-                string scene = pendingScene;
-                pendingScene = null;
-                foreach (GameObject g in roots.ToList()) if (!g.keepOnLoad) DestroyNow(g);
-                SceneManagement.SceneManager.activeName = scene;
-                Time.LevelLoaded();
-                Output("scene: " + scene);
-            }
+            if (pendingScene != null) LoadSceneNow(pendingScene);
+        }
+
+        // Finishes a scene load at once: every root not kept by DontDestroyOnLoad goes.
+        public static void LoadSceneNow(string scene)
+        {
+            pendingScene = null;
+            foreach (GameObject g in roots.ToList()) if (!g.keepOnLoad) DestroyNow(g);
+            SceneManagement.SceneManager.activeName = scene;
+            Time.LevelLoaded();
+            Output("scene: " + scene);
         }
 
         internal static void LoadScene(string name) { pendingScene = name; }

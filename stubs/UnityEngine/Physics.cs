@@ -74,7 +74,7 @@ namespace UnityEngine
             foreach (Pair p in gone) Raise(p, "Exit");
         }
 
-        static void Raise(Pair p, string phase) { } static void Raise0(Pair p, string phase)
+        static void Raise(Pair p, string phase)
         {
             if (p.trigger)
             {

@@ -17,7 +17,8 @@ namespace UnityEngine
             hit = new WheelHit();
             if (!enabled || !gameObject.activeInHierarchy) return false;
             Rigidbody own = Body();
-            foreach (RaycastHit h in Physics.Cast(transform.position, -transform.up, radius + suspensionDistance))
+            // Cast from the wheel's top, so that ground up to its center counts too.
+            foreach (RaycastHit h in Physics.Cast(transform.position + transform.up * radius, -transform.up, 2f * radius + suspensionDistance))
             {
                 if (h.collider.isTrigger || own != null && h.collider.Body() == own) continue;
                 hit = new WheelHit { collider = h.collider, point = h.point, normal = h.normal };

@@ -13,7 +13,7 @@ using System.Threading;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-public static class Program
+static class Program
 {
     class BadLine : Exception { public BadLine(string message) : base(message) { } }
 
@@ -21,7 +21,7 @@ public static class Program
     static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
     static Assembly game;
 
-    public static int Main(string[] args)
+    static int Main(string[] args)
     {
         Thread.CurrentThread.CurrentCulture = Inv;
         if (args.Length > 0 && !File.Exists(args[0]))
@@ -30,34 +30,26 @@ public static class Program
             return 1;
         }
         game = Assembly.Load("Game");
-        Action<string> output = Engine.Output;
         Engine.Reset();
         Engine.Output = Console.WriteLine;
         Engine.LogOn = false;
         PlayerPrefs.FilePath = "PlayerPrefs.txt";
         Screen.SetSize(800, 480);
         TextReader input = args.Length > 0 ? File.OpenText(args[0]) : Console.In;
-        try
+        string line;
+        for (int n = 1; !Engine.QuitRequested && (line = input.ReadLine()) != null; n++)
         {
-            string line;
-            for (int n = 1; !Engine.QuitRequested && (line = input.ReadLine()) != null; n++)
+            try { Do(line.Trim()); }
+            catch (Exception e)
             {
-                try { Do(line.Trim()); }
-                catch (Exception e)
-                {
-                    while (e is TargetInvocationException && e.InnerException != null) e = e.InnerException;
-                    Console.Out.Flush();
-                    Console.Error.WriteLine("error: line " + n + ": " + line.Trim() + ": " + e.Message);
-                    return 1;
-                }
+                while (e is TargetInvocationException && e.InnerException != null) e = e.InnerException;
+                Console.Out.Flush();
+                Console.Error.WriteLine("error: line " + n + ": " + line.Trim() + ": " + e.Message);
+                return 1;
             }
-            return 0;
         }
-        finally
-        {
-            if (args.Length > 0) input.Dispose();
-            Engine.Output = output;
-        }
+        PlayerPrefs.Save(); // as Unity does when the game ends
+        return 0;
     }
 
     static void Do(string line)
@@ -70,7 +62,7 @@ public static class Program
             case "prefsfile": Need(t, 2); PlayerPrefs.FilePath = Unquote(t[1]); break;
             case "seed": Need(t, 2); UnityEngine.Random.Seed(Int(t[1])); break;
             case "screen": Need(t, 3); Screen.SetSize(Int(t[1]), Int(t[2])); break;
-            case "scene": Need(t, 2); SceneManager.LoadScene(t[1]); Engine.Frame(); break;
+            case "scene": Need(t, 2); Engine.LoadSceneNow(t[1]); break;
             case "new":
             case "prefab":
                 Need(t, 2, 4);
