@@ -52,6 +52,7 @@ public class RunTests : EngineTest
     [Fact]
     public void CrashEndsTheRunPaysOutAndRestarts()
     {
+        GPManager.Instance = null; // no Play Games manager in this level (one left by another test is destroyed)
         Level("mall");
         Add<core>("core");
         GameObject credits = Engine.NewObject("credits");
@@ -148,6 +149,7 @@ public class RunTests : EngineTest
         Enemy.Reset();
         Score.gameStarted = true;
         Score.gameOver = false;
+        Score.time = 0;
         Random.Seed(3);
         ObstacleSpawnpoint a = Add<ObstacleSpawnpoint>("a"), b = Add<ObstacleSpawnpoint>("b");
         spawnerRally rally = Add<spawnerRally>("rally");

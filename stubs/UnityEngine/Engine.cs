@@ -197,6 +197,7 @@ namespace UnityEngine
                 Physics.Step(fdt);
                 RunCoroutines(true);
                 inFixedStep = false; Time.deltaTime = dt;
+                DestroyDue(); // what the physics step destroyed is gone before Update, as in Unity
             }
 
             foreach (Component c in Behaviours()) Call(c, "Update", null);
@@ -221,9 +222,7 @@ namespace UnityEngine
 
         static void EndOfFrame()
         {
-            float now = Time.time;
-            foreach (var d in doomed.ToList())
-                if (d.Value <= now) { doomed.Remove(d); DestroyNow(d.Key); }
+            DestroyDue();
             if (pendingScene != null) LoadSceneNow(pendingScene);
         }
 
@@ -235,6 +234,13 @@ namespace UnityEngine
             SceneManagement.SceneManager.activeName = scene;
             Time.LevelLoaded();
             Output("scene: " + scene);
+        }
+
+        static void DestroyDue()
+        {
+            float now = Time.time;
+            foreach (var d in doomed.ToList())
+                if (d.Value <= now) { doomed.Remove(d); DestroyNow(d.Key); }
         }
 
         internal static void LoadScene(string name) { pendingScene = name; }
