@@ -190,6 +190,20 @@ static class Program
     // object or its component is missing.
     static bool Resolve(string what, out object target, out Type type, out string member)
     {
+        // PATH.TYPE.MEMBER.MEMBER…: a member path, with list indices, down to a plain object (AxleInfo).
+        string[] parts = what.Split('.');
+        for (int i = 1; i + 2 < parts.Length; i++)
+        {
+            GameObject owner = Engine.FindPath(string.Join(".", parts, 0, i));
+            Type ct = owner == null ? null : FindType(parts[i]);
+            object o = ct == null || !typeof(Component).IsAssignableFrom(ct) ? null : owner.GetComponent(ct);
+            if (o == null) continue;
+            int index;
+            for (int k = i + 1; k < parts.Length - 1 && o != null; k++)
+                o = o is IList && int.TryParse(parts[k], out index) ? ((IList)o)[index] : Get(o, o.GetType(), parts[k]);
+            target = o; type = o == null ? null : o.GetType(); member = parts[parts.Length - 1];
+            return o != null;
+        }
         int dot = what.LastIndexOf('.');
         if (dot <= 0 || dot == what.Length - 1) throw new BadLine("expected PATH.TYPE.MEMBER or TYPE.MEMBER: " + what);
         member = what.Substring(dot + 1);
