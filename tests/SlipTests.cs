@@ -178,6 +178,22 @@ public class SlipTests : EngineTest
         Assert.True(Score.gameOver);
     }
 
+    // A hit enemy falls apart: every piece leaves the hierarchy with a Rigidbody, none is skipped.
+    [Fact]
+    public void HitNavigatorDropsEveryPiece()
+    {
+        Engine.NewObject("player").tag = "Player";
+        navigatorAI enemy = Car("enemy", Vector3.zero).AddComponent<navigatorAI>();
+        enemy.gameObject.AddComponent<UnityEngine.AI.NavMeshAgent>();
+        enemy.exploPrefab = Engine.NewObject("explo", true);
+        for (int i = 0; i < 4; i++) Engine.NewObject("enemy/piece" + i);
+        Engine.Frame();
+
+        enemy.Bump();
+        Assert.Equal(0, enemy.transform.childCount);
+        for (int i = 0; i < 4; i++) Assert.NotNull(GameObject.Find("piece" + i).GetComponent<Rigidbody>());
+    }
+
     [Fact]
     public void TruckProgressCountsToSevenAndMoonScoresReachTheirBoard()
     {
