@@ -378,7 +378,6 @@ namespace UnityEngine
             if (!co.done) coroutines.Add(co);
             return co;
         }
-        internal static void StopCoroutines(MonoBehaviour owner) { coroutines.RemoveAll(k => k.owner == owner); }
 
         static void RunCoroutines(bool fixedStep)
         {
@@ -428,10 +427,6 @@ namespace UnityEngine
         internal static void CancelInvoke(MonoBehaviour owner, string method)
         {
             invokes.RemoveAll(k => k.owner == owner && (method == null || k.method == method));
-        }
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return invokes.Any(k => k.owner == owner && k.method == method);
         }
         static void RunInvokes()
         {

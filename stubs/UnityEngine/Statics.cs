@@ -30,14 +30,12 @@ namespace UnityEngine
         internal static void Reset() { time = 0; deltaTime = 0; timeScale = 1f; fixedDeltaTime = 0.02f; levelLoadTime = 0; }
     }
 
-    public enum KeyCode { None, Escape, Keypad0, Space, Return, Mouse0 }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum KeyCode { None, Escape, Keypad0 }
+    public enum TouchPhase { Began, Stationary }
 
     public struct Touch
     {
         public TouchPhase phase { get; set; }
-        public Vector2 position { get; set; }
-        public int fingerId { get; set; }
     }
 
     public static class Input
@@ -47,7 +45,6 @@ namespace UnityEngine
         static int frame, mouseDownFrame = -1, touchFrame = -1;
         static bool mouseHeld, touching;
         static Vector3 mouse;
-        static Vector2 touchPos;
 
         public static void SetKey(string name, bool down)
         {
@@ -64,9 +61,9 @@ namespace UnityEngine
         }
         public static void SetTouch(float x, float y, bool down)
         {
-            touchPos = new Vector2(x, y);
             if (down && !touching) touchFrame = frame + 1;
             touching = down;
+            SetMouse(x, y, down); // touches also drive the mouse, as Unity simulates it
         }
         internal static void BeginFrame(int f) { frame = f; }
         internal static void Reset()
@@ -75,19 +72,8 @@ namespace UnityEngine
             mouseHeld = false; touching = false; mouse = Vector3.zero;
         }
 
-        static string Name(KeyCode k)
-        {
-            switch (k)
-            {
-                case KeyCode.Escape: return "escape";
-                case KeyCode.Keypad0: return "[0]";
-                case KeyCode.Return: return "return";
-                case KeyCode.Mouse0: return "mouse 0";
-                default: return k.ToString().ToLowerInvariant();
-            }
-        }
+        static string Name(KeyCode k) { return k == KeyCode.Keypad0 ? "[0]" : k.ToString().ToLowerInvariant(); }
         public static bool GetKey(string name) { return held.ContainsKey(name.ToLowerInvariant()); }
-        public static bool GetKey(KeyCode k) { return GetKey(Name(k)); }
         public static bool GetKeyDown(string name) { int f; return held.TryGetValue(name.ToLowerInvariant(), out f) && f == frame; }
         public static bool GetKeyDown(KeyCode k) { return GetKeyDown(Name(k)); }
         public static bool GetButton(string name) { return GetKey(name); }
@@ -101,7 +87,7 @@ namespace UnityEngine
         public static Touch GetTouch(int index)
         {
             if (!touching || index != 0) throw new ArgumentException("Index out of bounds.");
-            return new Touch { position = touchPos, phase = touchFrame == frame ? TouchPhase.Began : TouchPhase.Stationary };
+            return new Touch { phase = touchFrame == frame ? TouchPhase.Began : TouchPhase.Stationary };
         }
     }
 
@@ -122,7 +108,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { if (Engine.LogOn) Engine.Print("log: " + message); }
-        public static void LogWarning(object message) { Log(message); }
         public static void LogError(object message) { Engine.Error(message == null ? "Null" : message.ToString()); }
         public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }

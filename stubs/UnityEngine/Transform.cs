@@ -35,7 +35,6 @@ namespace UnityEngine
 
         public Transform root { get { Transform t = this; while (t.parentTransform != null) t = t.parentTransform; return t; } }
         public int childCount { get { return children.Count; } }
-        public Transform GetChild(int i) { return children[i]; }
         public IEnumerator GetEnumerator() { for (int i = 0; i < children.Count; i++) yield return children[i]; } // live, by index, as Unity walks it
 
         public Transform Find(string n)
@@ -84,7 +83,6 @@ namespace UnityEngine
 
         public void Translate(Vector3 t) { Translate(t, Space.Self); }
         public void Translate(Vector3 t, Space space) { position += space == Space.Self ? TransformDirection(t) : t; }
-        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
 
         public void Rotate(Vector3 euler) { Rotate(euler, Space.Self); }
         public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
