@@ -74,7 +74,7 @@ static class Program
                 Need(t, 3);
                 Type type = TypeOf(t[2]);
                 if (!typeof(Component).IsAssignableFrom(type)) throw new BadLine(t[2] + " is not a component");
-                Obj(t[1]).AddComponent(type);
+                Serialized(Obj(t[1]).AddComponent(type));
                 break;
             case "set": Need(t, 3); Set(t[1], t[2]); break;
             case "pos":
@@ -247,6 +247,20 @@ static class Program
         var p = (PropertyInfo)m;
         if (!p.CanWrite) throw new BadLine(member + " is read-only");
         p.SetValue(target, Value(value, p.PropertyType), null);
+    }
+
+    // As a scene loads them: the Inspector's text, array and list fields are empty, not null.
+    static void Serialized(Component c)
+    {
+        for (Type k = c.GetType(); k != null && k.Assembly == game; k = k.BaseType)
+            foreach (FieldInfo f in k.GetFields(All))
+                if (!f.IsStatic && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsNotSerialized && f.GetValue(c) == null)
+                {
+                    Type ft = f.FieldType;
+                    if (ft == typeof(string)) f.SetValue(c, "");
+                    else if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(ft));
+                }
     }
 
     static object Get(object target, Type type, string member)
