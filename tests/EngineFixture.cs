@@ -17,6 +17,8 @@ public abstract class EngineTest
         PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "prefs-" + System.Guid.NewGuid().ToString("N") + ".txt");
         Engine.Reset();
         Engine.Output = output.Add;
+        // The run state the game keeps in statics, as a fresh start has it.
+        Score.gameOver = Score.restart = Score.lukko = core.isPaused = Purchase.isPaused = false;
     }
 
     protected static T Add<T>(string path) where T : Component

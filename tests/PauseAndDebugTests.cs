@@ -6,9 +6,15 @@ using Xunit;
 // Menus and pause (clickButtons*, buttonScript, GUIManager, pause, gameOverPauseGUI), the premium
 // allowance and the debug tools pressed through their OnGUI buttons.
 [Collection("Engine")]
-public class PauseAndDebugTests : EngineTest
+public class PauseAndDebugTests : EngineTest, System.IDisposable
 {
     Camera guiCam, pauseCam;
+
+    // The run statics these tests change go back to a fresh start's values for the tests after.
+    public void Dispose()
+    {
+        Score.gameOver = Score.restart = Score.lukko = core.isPaused = Purchase.isPaused = false;
+    }
 
     // A level's two cameras: the GUI camera passes clicks in play, the pause camera (looking at the
     // pause menu at x 100) while paused; the root "gui" holds GUIManager and pause.

@@ -72,6 +72,7 @@ namespace UnityEngine
         internal MonoBehaviour owner;
         internal readonly System.Collections.Generic.Stack<IEnumerator> stack = new System.Collections.Generic.Stack<IEnumerator>();
         internal object waitFor;
+        internal int frame; // the frame it last ran in: a null yield waits for the next one
         internal bool done;
     }
     public sealed class WaitForSeconds : YieldInstruction

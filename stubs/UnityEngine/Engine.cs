@@ -397,11 +397,12 @@ namespace UnityEngine
             if (fixedStep) return false;
             if (w is float) return Time.time >= (float)w;
             if (w is Coroutine) return ((Coroutine)w).done;
-            return true;
+            return co.frame != frameCount;
         }
         static void Step(Coroutine co, bool resumed)
         {
             co.waitFor = null;
+            co.frame = frameCount;
             while (co.stack.Count > 0)
             {
                 IEnumerator top = co.stack.Peek();
