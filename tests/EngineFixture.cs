@@ -21,6 +21,18 @@ public abstract class EngineTest
         Score.gameOver = Score.restart = Score.lukko = core.isPaused = Purchase.isPaused = false;
     }
 
+    // A wide ground box on layer 8 with its top at y 0.
+    protected static GameObject Ground(string tag)
+    {
+        GameObject ground = Engine.NewObject("ground");
+        ground.layer = 8;
+        ground.tag = tag;
+        ground.AddComponent<BoxCollider>();
+        ground.transform.position = new Vector3(0, -0.5f, 0);
+        ground.transform.localScale = new Vector3(500, 1, 500);
+        return ground;
+    }
+
     protected static T Add<T>(string path) where T : Component
     {
         return Engine.NewObject(path).AddComponent<T>();

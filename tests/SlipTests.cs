@@ -17,16 +17,6 @@ public class SlipTests : EngineTest
         getButtons.right = getButtons.left = false;
     }
 
-    static void Ground(string tag)
-    {
-        GameObject ground = Engine.NewObject("ground");
-        ground.layer = 8;
-        ground.tag = tag;
-        ground.AddComponent<BoxCollider>();
-        ground.transform.position = new Vector3(0, -0.5f, 0);
-        ground.transform.localScale = new Vector3(500, 1, 500);
-    }
-
     static GameObject Car(string name, Vector3 position)
     {
         GameObject car = Engine.NewObject(name);

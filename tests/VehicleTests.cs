@@ -7,17 +7,6 @@ using Xunit;
 [Collection("Engine")]
 public class VehicleTests : EngineTest
 {
-    static GameObject Ground(string tag)
-    {
-        GameObject ground = Engine.NewObject("ground");
-        ground.layer = 8;
-        ground.tag = tag;
-        ground.AddComponent<BoxCollider>();
-        ground.transform.position = new Vector3(0, -0.5f, 0);
-        ground.transform.localScale = new Vector3(500, 1, 500);
-        return ground;
-    }
-
     static GameObject Car(string name, Vector3 position)
     {
         GameObject car = Engine.NewObject(name);
