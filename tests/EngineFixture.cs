@@ -21,6 +21,16 @@ public abstract class EngineTest
         Score.gameOver = Score.restart = Score.lukko = core.isPaused = Purchase.isPaused = false;
     }
 
+    // A run under way: not over, started, not paused, no steering held.
+    protected static void Calm()
+    {
+        Score.gameOver = false;
+        Score.gameStarted = true;
+        core.isPaused = false;
+        getButtons.steer = 0;
+        getButtons.right = getButtons.left = false;
+    }
+
     // A wide ground box on layer 8 with its top at y 0.
     protected static GameObject Ground(string tag)
     {

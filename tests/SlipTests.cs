@@ -8,15 +8,6 @@ using Xunit;
 [Collection("Engine")]
 public class SlipTests : EngineTest
 {
-    static void Calm()
-    {
-        Score.gameOver = false;
-        Score.gameStarted = true;
-        core.isPaused = false;
-        getButtons.steer = 0;
-        getButtons.right = getButtons.left = false;
-    }
-
     static GameObject Car(string name, Vector3 position)
     {
         GameObject car = Engine.NewObject(name);

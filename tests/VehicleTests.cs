@@ -32,15 +32,6 @@ public class VehicleTests : EngineTest
         Assert.DoesNotContain(output, l => l.StartsWith("error:"));
     }
 
-    static void Calm()
-    {
-        Score.gameOver = false;
-        Score.gameStarted = true;
-        core.isPaused = false;
-        getButtons.steer = 0;
-        getButtons.right = getButtons.left = false;
-    }
-
     // On snow, the mouse held on the right half turns the car right and it gathers speed; the
     // hard turn skids at the snow rate 15, and driving straight again stops the skid.
     [Fact]
