@@ -41,6 +41,13 @@ public class AdTests : EngineTest
         Assert.Contains("ad: interstitial shown", output);
         Assert.Equal(1000, PlayerPrefs.GetInt("totalMoney"));
         Assert.Equal("+1000", popup.text);
+
+        // A destroyed banner is replaced by a new one when one is made and shown again.
+        AdManager.Instance.TuhoaBanneri();
+        Assert.Equal("ad: banner hidden", LastBanner());
+        AdManager.Instance.LuoBanneri();
+        AdManager.Instance.NaytaBanneri();
+        Assert.Equal("ad: banner shown", LastBanner());
     }
 
     [Fact]

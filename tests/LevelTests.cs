@@ -153,7 +153,11 @@ public class LevelTests : EngineTest
         counter.waypoints = new[] { c0.transform, c1.transform };
         c0.lapText = c1.lapText = text;
 
-        Engine.Run(4.5f);
+        // Past the first gate the second one is the green one.
+        Engine.Run(0.3f);
+        Assert.Equal(Color.red, c0.GetComponent<Renderer>().material.color);
+        Assert.Equal(Color.green, c1.GetComponent<Renderer>().material.color);
+        Engine.Run(4.2f);
         Assert.Equal(4, carouselCounterPlayer.currentLap);
         Assert.Equal("4", text.tm.text);
         Assert.False(PlayerPrefs.HasKey("carouselCount"));
@@ -375,6 +379,33 @@ public class LevelTests : EngineTest
         barrel.SendMessage("Splode");
         Assert.False(barrel.gameObject.activeSelf);
         Assert.Equal(2, Engine.AllObjects().FindAll(g => g.name == "boom(Clone)").Count);
+
+        // A bullet into an enemy car made of two colliders goes off once.
+        Block("enemy", new Vector3(-20, 0, 5)).tag = "Enemy";
+        Block("enemy/cab", new Vector3(-19.4f, 0, 5)).tag = "Enemy";
+        bulletPhysics shot = Add<bulletPhysics>("shot");
+        shot.gameObject.AddComponent<MeshRenderer>();
+        shot.transform.position = new Vector3(-19.7f, 0, 3);
+        shot.explosionPrefab = boom;
+        Engine.Run(0.5f);
+        Assert.True(shot.detonated);
+        Assert.Equal(3, Engine.AllObjects().FindAll(g => g.name == "boom(Clone)").Count);
+    }
+
+    // A rain preset picked for a lamp that has no rain object still sets up its thunder.
+    [Fact]
+    public void RainPresetWithoutARainObjectStillThunders()
+    {
+        PlayerPrefs.SetInt("WeatherChanges", 1);
+        UnityEngine.Random.Seed(2);
+        lamppuPreset lamp = Add<lamppuPreset>("lamp");
+        lamp.gameObject.AddComponent<Light>();
+        lamp.ambient = Engine.NewObject("ambient", true);
+        lamp.threshold = 0;
+        Engine.Run(2.1f);
+        Assert.Equal(new Color(0.106f, 0.79f, 0.98f, 1f), lamp.usedColor);
+        Assert.True(lamp.booli);
+        Assert.DoesNotContain(output, l => l.StartsWith("error:"));
     }
 
     // A heavy prop moves only for a Tank; a prop's last hit makes it Explodable and gone 10 s later;

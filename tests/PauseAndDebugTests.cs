@@ -135,6 +135,18 @@ public class PauseAndDebugTests : EngineTest, System.IDisposable
         Engine.Frames(10);
         Click(pauseCam, sfx);
         Assert.Equal(0.4f, PlayerPrefs.GetFloat("SFXVolume"));
+
+        // A button made without a text mesh is selected at start, clicks and releases all the same.
+        GameObject bare = Engine.NewObject("gui/bare");
+        buttonScript b = bare.AddComponent<buttonScript>();
+        b.colors = new Color[0];
+        b.command = "Sfx";
+        b.active = true;
+        Engine.Frames(2);
+        bare.SendMessage("Click");
+        Engine.Frames(20);
+        Assert.Equal(0.6f, PlayerPrefs.GetFloat("SFXVolume"), 3);
+        Assert.DoesNotContain(output, l => l.StartsWith("error:"));
     }
 
     [Fact]

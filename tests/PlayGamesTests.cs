@@ -77,6 +77,12 @@ public class PlayGamesTests : EngineTest
         start.SendMessage("Click");
         Engine.Run(1f);
         Assert.Equal("45500", Board("LEADERBOARD_ID_SUBURBIA"));
+        // A level missing from the board table posts nothing, not to the board used before.
+        var helper = Add<Seldetec.GpReportScoreHelper2>("helper");
+        PlayerPrefs.SetFloat("garage_time", 99f);
+        helper.SubmitScoreByLevelName("suburbia");
+        helper.SubmitScoreByLevelName("garage");
+        Assert.Equal("45500", Board("LEADERBOARD_ID_SUBURBIA"));
 
         SceneManager.LoadScene("suburbia");
         Engine.Frame();

@@ -216,4 +216,91 @@ public class RunTests : EngineTest
         Assert.Equal(2, Score.civilianscore);
         NoErrors();
     }
+
+    // Each wreck leaves its count once: a civilian pinned inside a wall for over 50 steps, a
+    // civilian whose wreck hits a pillar after its crash, and an enemy car that is not police.
+    [Fact]
+    public void EveryWreckLeavesItsCountOnce()
+    {
+        Score.Borders(280, -280, -280, 280);
+        Score.Reset();
+        Civilian.count = 0;
+        Enemy.count = 0;
+        GameObject boom = Engine.NewObject("boom", true);
+        Box("wall", new Vector3(0, 0, 30), new Vector3(10, 10, 100)).layer = 11;
+        GameObject pinned = Box("pinned", Vector3.zero, Vector3.one);
+        pinned.AddComponent<Rigidbody>().useGravity = false;
+        pinned.AddComponent<civilianAI>().exploPrefab = boom;
+
+        GameObject civilian = Box("civilian", new Vector3(100, 0, 0), Vector3.one);
+        civilian.AddComponent<Rigidbody>().useGravity = false;
+        civilian.AddComponent<ParticleSystem>();
+        civilian.AddComponent<UnityEngine.AI.NavMeshAgent>();
+        civilianAInavmesh route = civilian.AddComponent<civilianAInavmesh>();
+        route.exploPrefab = boom;
+        route.startpoint = Engine.NewObject("start").transform;
+        route.endpoint = Engine.NewObject("end").transform;
+        route.endpoint.position = new Vector3(100, 0, 100);
+        Box("rock", new Vector3(100, 0, 1.2f), Vector3.one);
+        Box("pillar", new Vector3(100, 0, 150), new Vector3(20, 20, 20));
+
+        GameObject player = Engine.NewObject("player");
+        player.tag = "Player";
+        player.transform.position = new Vector3(-100, 0, 50);
+        GameObject car = Engine.NewObject("car");
+        car.transform.position = new Vector3(-100, 0, 0);
+        car.AddComponent<Rigidbody>().useGravity = false;
+        car.AddComponent<UnityEngine.AI.NavMeshAgent>();
+        car.AddComponent<carAInavmesh>().exploPrefab = boom;
+
+        Engine.Frame();
+        Assert.Equal(2, Civilian.count);
+        Assert.Equal(1, Enemy.count);
+        car.SendMessage("Kill", 0f);
+        Engine.Run(1.5f);
+        Assert.Null(pinned.GetComponent<civilianAI>());
+        Assert.False(car.activeSelf);
+        Assert.Equal(0, Civilian.count);
+        Assert.Equal(1, Score.civilianscore);
+        Assert.Equal(0, Enemy.count);
+        NoErrors();
+    }
+
+    // What starts before the player spawns waits for it without errors: the enemy car is set up
+    // and counted, the camera and the saucer take the player once it is there; a car without
+    // wheels drives without wheel colliders.
+    [Fact]
+    public void PiecesStartedBeforeThePlayerWaitForIt()
+    {
+        Calm();
+        Enemy.count = 0;
+        GameObject car = Engine.NewObject("car");
+        car.AddComponent<Rigidbody>().useGravity = false;
+        UnityEngine.AI.NavMeshAgent agent = car.AddComponent<UnityEngine.AI.NavMeshAgent>();
+        car.AddComponent<carAInavmesh>();
+        follower cam = Add<follower>("mainCamRoot");
+        GameObject saucer = Engine.NewObject("saucer");
+        saucer.AddComponent<Rigidbody>().useGravity = false;
+        saucer.AddComponent<LineRenderer>();
+        ufoAI ufo = saucer.AddComponent<ufoAI>();
+        GameObject hover = Engine.NewObject("hover");
+        hover.AddComponent<Rigidbody>().useGravity = false;
+        hover.AddComponent<carTestii>().CarDriveSelect = carTestii.CarDriveType.NoWheels;
+
+        Engine.Frames(3);
+        Assert.Equal(16f, agent.speed);
+        Assert.Equal(2, Enemy.count);
+        Assert.True(hover.GetComponent<carTestii>().grounded);
+        NoErrors();
+
+        GameObject player = Engine.NewObject("player");
+        player.tag = "Player";
+        player.transform.position = new Vector3(0, 0, 50);
+        Engine.Run(0.5f);
+        Assert.Equal(player.transform.position, agent.destination);
+        Assert.Same(player.transform, cam.target);
+        Assert.Same(player.transform, ufo.target);
+        NoErrors();
+    }
 }
+

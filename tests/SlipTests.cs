@@ -195,4 +195,41 @@ public class SlipTests : EngineTest
         Social.LoadScores("LEADERBOARD_ID_MOON", s => best = s.Length > 0 ? s[0].formattedValue : "<none>");
         Assert.Equal("12500", best);
     }
+
+    // A walker and a ragdoll hero that step off into the void crash when they fall below -5: the
+    // walker's run ends (once), the hero drops into its ragdoll.
+    [Fact]
+    public void WalkersFallingOutOfTheWorldCrash()
+    {
+        Calm();
+        Add<GameManager>("GameManager");
+        Add<follower>("mainCamRoot");
+        Add<getButtons>("buttons");
+        GameObject boom = Engine.NewObject("boom", true);
+        GameObject walker = Engine.NewObject("walker");
+        walker.AddComponent<Rigidbody>();
+        walker.AddComponent<BoxCollider>();
+        walker.AddComponent<Animation>();
+        humanCtrl human = walker.AddComponent<humanCtrl>();
+        human.noSkidmarks = true;
+        human.ragdoll = Engine.NewObject("ragdoll", true).transform;
+        human.exploPrefab = boom;
+        GameObject hero = Engine.NewObject("hero");
+        hero.transform.position = new Vector3(10, 0, 0);
+        Engine.NewObject("hero/Armature").AddComponent<ragdollRise>();
+        hero.AddComponent<Rigidbody>();
+        hero.AddComponent<BoxCollider>();
+        hero.AddComponent<Animation>();
+        humanCtrl1 ragdoll = hero.AddComponent<humanCtrl1>();
+        ragdoll.armature = Engine.FindPath("hero/Armature").transform;
+        ragdoll.noSkidmarks = true;
+        ragdoll.exploPrefab = boom;
+
+        Engine.Run(1.5f);
+        Assert.True(Score.gameOver);
+        Assert.Single(Engine.AllObjects().FindAll(g => g.name == "ragdoll(Clone)"));
+        Assert.Equal(2, Engine.AllObjects().FindAll(g => g.name == "boom(Clone)").Count);
+        Assert.DoesNotContain(output, l => l.StartsWith("error:"));
+    }
 }
+

@@ -140,6 +140,16 @@ public class VehicleTests : EngineTest
         player.transform.position = npc.position + npc.right * 20;
         Engine.Run(0.5f);
         Assert.True(w[0].steerAngle > 10f);
+
+        // A civilian car with no target heads for the nearest waypoint, not the player.
+        GameObject civilian = Car("civilian", new Vector3(0, 1, -20));
+        civilian.tag = "Civilian";
+        GameObject waypoint = Engine.NewObject("waypoint");
+        waypoint.tag = "Waypoint";
+        NPC driver = civilian.AddComponent<NPC>();
+        driver.carCtrl = civilian.AddComponent<CarControl>();
+        Engine.Frame();
+        Assert.Same(waypoint.transform, driver.target);
         NoErrors();
     }
 
@@ -259,5 +269,74 @@ public class VehicleTests : EngineTest
         Assert.True(launcher.ignition);
         Assert.Equal(30f, human.skidLeft.emissionRate);
         NoErrors();
+    }
+
+    // On a first run (no saved settings) the simple AI car steers toward the side the player is
+    // on; the chasing AI car finds the ground under it and turns 180 degrees a second; the arcade
+    // car's steering push goes sideways.
+    [Fact]
+    public void AiCarsSteerToThePlayersSideAndTurnAtTheirRate()
+    {
+        Calm();
+        GameObject player = Engine.NewObject("player");
+        player.tag = "Player";
+        player.transform.position = new Vector3(-10, 0, 0);
+        carAISimple simple = Car("simple", new Vector3(0, 50, 0)).AddComponent<carAISimple>();
+        simple.player = player.transform;
+        Engine.Run(0.5f);
+        Assert.Equal(-1f, simple.steer, 2);
+
+        Ground("Untagged");
+        player.transform.position = new Vector3(10, 0, 0);
+        GameObject chaser = Car("chaser", new Vector3(0, 0.3f, 0));
+        carCtrlAI1 ai = chaser.AddComponent<carCtrlAI1>();
+        ai.navMeshComponent = chaser.AddComponent<UnityEngine.AI.NavMeshAgent>();
+        ai.player = player.transform;
+        Engine.Frames(2);
+        Assert.True(ai.grounded);
+        Assert.InRange(chaser.transform.eulerAngles.y, 3f, 8f);
+
+        GameObject arcade = Car("arcade", new Vector3(0, 5, 0));
+        WheelCollider[] w = Wheels("arcade");
+        carCtrl_mobile mobile = arcade.AddComponent<carCtrl_mobile>();
+        mobile.CarDriveSelect = CarDriveTypeMobile.NoWheels;
+        mobile.FrontLeftWheel = w[0]; mobile.FrontRightWheel = w[1];
+        mobile.BackLeftWheel = w[2]; mobile.BackRightWheel = w[3];
+        Engine.Frame();
+        arcade.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 5);
+        getButtons.steer = 1;
+        Engine.Frames(2);
+        Vector3 v = arcade.GetComponent<Rigidbody>().velocity;
+        Assert.True(v.x > 5f);
+        Assert.Equal(0f, v.y, 3);
+    }
+
+    // Things that move on their own: a 90-degree camera and NPC car go along their own forward, an
+    // NPC mover goes at its speed a second, the free walker stays put with no input, and a leaning
+    // body leans only while its heading changes.
+    [Fact]
+    public void MoversGoTheirWayAtTheirSpeedAndLeanOnlyWhileTurning()
+    {
+        simpleCameraMove cam = Add<simpleCameraMove>("cam");
+        cam.transform.rotation = Quaternion.Euler(0, 90, 0);
+        GameObject npcCar = Car("npcCar", Vector3.zero);
+        npcCar.transform.rotation = Quaternion.Euler(0, 90, 0);
+        npcCar.AddComponent<linearMovementNPC>();
+        GameObject npc = Car("npc", new Vector3(0, 0, 20));
+        npc.AddComponent<linearMovementNPC1>();
+        atan walker = Add<atan>("walker");
+        Engine.NewObject("body").transform.rotation = Quaternion.Euler(0, 10, 0);
+        tiltAuto lean = Add<tiltAuto>("body/lean");
+
+        Engine.Run(1f);
+        Assert.Equal(10f, cam.transform.position.x, 3);
+        Assert.Equal(10f, npcCar.transform.position.x, 3);
+        Assert.Equal(0f, walker.transform.position.x);
+        Assert.Equal(0f, lean.tilttaus);
+        Engine.Run(4f);
+        Assert.Equal(new Vector3(0, 0, 10), npc.GetComponent<Rigidbody>().velocity);
+        lean.transform.parent.Rotate(Vector3.up * 5);
+        Engine.Frame();
+        Assert.Equal(1f, lean.tilttaus);
     }
 }

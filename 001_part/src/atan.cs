@@ -49,10 +49,9 @@ public class atan : UnityEngine.MonoBehaviour
 		UnityEngine.Debug.DrawRay(transform.position, nextDir * 10, UnityEngine.Color.blue);
 		float forwardSpeed;
 		forwardSpeed = curVel.z * speed;
-		// forwardSpeed is zero whenever the vertical axis is zero, so the division yields infinity
-		// or NaN and beta follows it.
-		beta = -UnityEngine.Mathf.Atan(Vy / forwardSpeed);
-		// beta comes from Mathf.Atan in radians but AngleAxis reads degrees.
+		// With no forward speed (the vertical axis at zero) there is no slip angle.
+		// Mathf.Atan gives radians and AngleAxis reads degrees.
+		beta = forwardSpeed != 0 ? -UnityEngine.Mathf.Atan(Vy / forwardSpeed) * UnityEngine.Mathf.Rad2Deg : 0;
 		dir = UnityEngine.Quaternion.AngleAxis(beta, UnityEngine.Vector3.forward) * nextDir;
 		UnityEngine.Debug.DrawRay(transform.position, dir * 10, UnityEngine.Color.yellow);
 		// Space.Self means dir, already built from the yaw in nextAngle, is also rotated by the

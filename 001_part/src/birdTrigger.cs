@@ -69,9 +69,8 @@ public class birdTrigger : UnityEngine.MonoBehaviour
 		{
 			UnityEngine.Debug.Log("bird hit");
 			anim.Play(flyAnim);
-			// Each qualifying trigger starts another BirdBrain loop, so repeated touches run
-			// several loops that all rewrite targetPosition.
-			StartCoroutine(BirdBrain());
+			// One BirdBrain loop a bird: it sets fly when it starts.
+			if (!fly) StartCoroutine(BirdBrain());
 		}
 		if (done)
 		{

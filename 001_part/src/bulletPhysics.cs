@@ -69,9 +69,8 @@ public class bulletPhysics : UnityEngine.MonoBehaviour
 	{
 		UnityEngine.Collider[] hits;
 		hits = UnityEngine.Physics.OverlapSphere(location, radius);
-		// Every matching collider in the sphere triggers Splode, so one frame can spawn several
-		// explosions.
-		for (int i = 0; i < hits.Length; i++)
+		// The first matching collider in the sphere triggers Splode; the bullet is then spent.
+		for (int i = 0; i < hits.Length && !detonated; i++)
 		{
 			UnityEngine.Collider hit = hits[i];
 			// The four vehicle-like tags receive Bump, while Explodable objects receive Splode.

@@ -93,7 +93,7 @@ public class buttonColorize : MonoBehaviour {
 		yield return null;
     	
     	if (GetComponent<AudioSource>()) GetComponent<AudioSource>().Play();
-		if (particle) particle.startColor = paintColors[UnityEngine.Random.Range(0,1)];
+		if (particle) particle.startColor = paintColors[UnityEngine.Random.Range(0,paintColors.Length)];
 		if (particle) particle.Play();
 		if (myAudio)
 		{

@@ -56,9 +56,7 @@ public class buttonScript : MonoBehaviour {
 		colors[1] = new Color(0.7f, 0.3f, 0, 1);
 		colors[2] = new Color(1f, 0.4f, 0, 1f);			
 
-		// This line needs teksti to be assigned, even though the line above allows it to be
-		// missing.
-		teksti.color = colors[0];
+		if(teksti) teksti.color = colors[0];
 
 		
 		if(active) Select();
@@ -172,7 +170,7 @@ public class buttonScript : MonoBehaviour {
 		Select();
 
 		//The button is made to appear pressed down
-		tempColor = teksti.color;
+		if(teksti != null) tempColor = teksti.color;
 
 		if(teksti != null && colors.Length > 2)
 			teksti.color = colors[2];
@@ -195,7 +193,7 @@ public class buttonScript : MonoBehaviour {
 		clicking = false;
     	
     	//release the button from the pressed down position
-		teksti.color = tempColor;
+		if(teksti != null) teksti.color = tempColor;
     	
 	}
 }

@@ -74,9 +74,9 @@ public class carAISimple : UnityEngine.MonoBehaviour
 		// Speed starts at 0 and is restored from initSpeed once the car is grounded.
 		initSpeed = speed;
 		speed = 0;
-		// Missing keys make GetFloat return 0, which would give no turning and no ground friction.
-		turnSpeed = UnityEngine.PlayerPrefs.GetFloat("Sensitivity");
-		concreteFriction = UnityEngine.PlayerPrefs.GetFloat("Friction");
+		// Missing keys keep the inspector values.
+		turnSpeed = UnityEngine.PlayerPrefs.GetFloat("Sensitivity", turnSpeed);
+		concreteFriction = UnityEngine.PlayerPrefs.GetFloat("Friction", concreteFriction);
 		initFriction = concreteFriction;
 	}
 
@@ -92,9 +92,12 @@ public class carAISimple : UnityEngine.MonoBehaviour
 		UnityEngine.Vector3 targetDir;
 		targetDir = transform.forward;
 		float angle;
-		// Vector3.Angle is never negative, so the < -8 branch never runs and the else branch runs
-		// even after the > 8 branch.
+		// Signed by the side the player is on: positive to the right, negative to the left.
 		angle = UnityEngine.Vector3.Angle(toPlayer, targetDir);
+		if (UnityEngine.Vector3.Cross(targetDir, toPlayer).y < 0)
+		{
+			angle = -angle;
+		}
 		UnityEngine.MonoBehaviour.print(angle);
 		if (angle > 8.0f)
 		{
@@ -103,7 +106,7 @@ public class carAISimple : UnityEngine.MonoBehaviour
 			// zero over time.
 			concreteFriction = UnityEngine.Mathf.Lerp(concreteFriction, -steer * steer * sideFriction, UnityEngine.Time.deltaTime * 0.1f);
 		}
-		if (angle < -8.0f)
+		else if (angle < -8.0f)
 		{
 			steer = UnityEngine.Mathf.Lerp(steer, -1, UnityEngine.Time.deltaTime * turnSpeed);
 			concreteFriction = UnityEngine.Mathf.Lerp(concreteFriction, steer * steer * sideFriction, UnityEngine.Time.deltaTime * 0.1f);
@@ -139,9 +142,9 @@ public class carAISimple : UnityEngine.MonoBehaviour
 			// curVel is not normalized, so speed grows with the marker's distance from the car.
 			curVel = UnityEngine.Vector3.Lerp(curVel, dir, friction * friction * UnityEngine.Time.deltaTime);
 			float singleStep;
-			singleStep = turnSpeed * UnityEngine.Time.deltaTime;
+			// turnSpeed is degrees per second; RotateTowards takes radians.
+			singleStep = turnSpeed * UnityEngine.Mathf.Deg2Rad * UnityEngine.Time.deltaTime;
 			UnityEngine.Vector3 newDir;
-			// RotateTowards takes radians, so turnSpeed here is radians per second.
 			newDir = UnityEngine.Vector3.RotateTowards(transform.forward, dir, singleStep, 0);
 			transform.rotation = UnityEngine.Quaternion.LookRotation(newDir);
 			speed = initSpeed;

@@ -37,7 +37,7 @@ public class carAInavmesh : MonoBehaviour
     {
         rb = GetComponent<Rigidbody>();
         startSpot = transform.position;
-        if (!player)
+        if (!player && GameObject.FindWithTag("Player") != null)
             player = GameObject.FindWithTag("Player").transform;
         if (!navMeshComponent)
             navMeshComponent =
@@ -179,8 +179,8 @@ public class carAInavmesh : MonoBehaviour
         navMeshComponent.ResetPath();
 
         UnityEngine.Object.Destroy(navMeshComponent);
-        // Only police cars add to the score and lower the enemy count, matching the +1 from Start
-        // only for police.
+        // Only police cars add to the score; every car leaves the enemy count that Start added it
+        // to.
         if (isPolice)
         {
             if (!PlayerPrefs.HasKey("OfficerDown"))
@@ -188,8 +188,8 @@ public class carAInavmesh : MonoBehaviour
             if (GameManager.Instance != null)
                 GameManager.Instance.CarCrash();
             Score.Add(1);
-            Enemy.Calculate(-1);
         }
+        Enemy.Calculate(-1);
 
         if (tilttaus)
             tilttaus.disabled = true;

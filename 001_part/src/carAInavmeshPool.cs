@@ -247,7 +247,7 @@ public class carAInavmeshPool : MonoBehaviour
 
         navMeshComponent.enabled = false;
         Vector3 velocity = new Vector3();
-        velocity = GetComponent<Rigidbody>().velocity;
+        velocity = this.velocity;
         StartCoroutine(hylyt.Uusi(transform.position, transform.rotation, velocity));
         // Parks the car far outside the play area instead of destroying it.
         transform.position = new Vector3(2999, 0, 0);

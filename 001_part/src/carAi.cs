@@ -121,7 +121,7 @@ public class carAi : MonoBehaviour
 	       speed = initSpeed;
 	
 	       if(!noSkidmarks)
-	       if( steer > .7f || steer < -.7f && curVel.sqrMagnitude >= friction*.8f*(friction*.8f))
+	       if( (steer > .7f || steer < -.7f) && curVel.sqrMagnitude >= friction*.8f*(friction*.8f))
 	       {
 		       skidRight.SetEmissionRate(30);
 		       skidLeft.SetEmissionRate(30);
@@ -245,8 +245,10 @@ public class carAi : MonoBehaviour
 	{
 		bump=true;
 		
-		// Skid emitters are unparented so existing marks stay in place after the children are
-		// hidden below.
+		// Skid emitters stop and are unparented so existing marks stay in place after the children
+		// are hidden below.
+		skidRight.SetEmissionRate(0);
+		skidLeft.SetEmissionRate(0);
 		skidRight.transform.parent=null;
 		skidLeft.transform.parent=null;
 		

@@ -217,7 +217,7 @@ public class carAi2 : MonoBehaviour {
 			} else speed = initSpeed;
 	
 	       if(!noSkidmarks)
-	       if( steer > .7f || steer < -.7f && curVel.sqrMagnitude >= friction*.8f*(friction*.8f))
+	       if( (steer > .7f || steer < -.7f) && curVel.sqrMagnitude >= friction*.8f*(friction*.8f))
 	       {
 		       skidRight.SetEmissionRate(skidParticleRate);
 		       skidLeft.SetEmissionRate(skidParticleRate);

@@ -136,10 +136,9 @@ public class carCtrlAI1 : MonoBehaviour
 
 			// calculate the turning
 
-			float turnAmount = this.turnSpeed * Time.deltaTime;
-			// Turns at most turnSpeed*deltaTime radians per step straight toward the player, not
-			// along the path; at 180 and a 0.02 s step that is up to 3.6 radians, nearly a full
-			// snap.
+			float turnAmount = this.turnSpeed * Mathf.Deg2Rad * Time.deltaTime;
+			// Turns at most turnSpeed degrees a second straight toward the player, not along the
+			// path; at 180 and a 0.02 s step that is 3.6 degrees.
 			Vector3 turnTowards = Vector3.RotateTowards (this.transform.forward, playerdir, turnAmount, 0.0f);
 			Debug.DrawRay (this.transform.position, turnTowards, Color.red);
 			this.transform.rotation = Quaternion.LookRotation (turnTowards);
@@ -276,10 +275,9 @@ public class carCtrlAI1 : MonoBehaviour
 	void GroundCheck ()
 	{
 			RaycastHit hit;
-			// Casts from one unit above the pivot, 0.5 along the car's down axis, so it only hits
-			// within 0.5 below that raised point; a tilted car casts sideways and reads as
-			// airborne.
-			if (Physics.Raycast (transform.position + Vector3.up, -transform.up, out hit, 0.5f)) {
+			// Casts from one unit above the pivot, 1.5 along the car's down axis, so it hits ground
+			// up to 0.5 below the pivot; a tilted car casts sideways and reads as airborne.
+			if (Physics.Raycast (transform.position + Vector3.up, -transform.up, out hit, 1.5f)) {
 					grounded = true;
 			} else
 					grounded = false;

@@ -232,7 +232,7 @@ public class carCtrl_mobile : MonoBehaviour
         			// VelocityChange ignores mass and is added every physics step. A car at or
         			// below minSpeedForTurning gets no push.
         			if(this.rb.velocity.magnitude > this.minSpeedForTurning){
-        				this.rb.AddForce((-(this.transform.up))*getButtons.steer*this.turnSpeed, ForceMode.VelocityChange);
+        				this.rb.AddForce(this.transform.right*getButtons.steer*this.turnSpeed, ForceMode.VelocityChange);
         			}
         			
         			// The full 35 degrees applies up to 15 units/s, then the angle narrows by

@@ -258,10 +258,11 @@ public class carTestii : MonoBehaviour {
 			localVel = transform.InverseTransformDirection (GetComponent<Rigidbody> ().velocity);
 			
 			// Brakes are released each frame; Crash() sets them again while the game is over.
+			if(CarDriveSelect!=CarDriveType.NoWheels){
 			FrontLeftWheel.brakeTorque=0;
 			FrontRightWheel.brakeTorque=0;
 			BackLeftWheel.brakeTorque=0;
-			BackRightWheel.brakeTorque=0;
+			BackRightWheel.brakeTorque=0;}
 		
 			GroundCheck ();
 			if (grounded && !blocked && !bump) {
@@ -646,9 +647,9 @@ public class carTestii : MonoBehaviour {
 		
 		if (crashDummy != null)
 			Instantiate (crashDummy, transform.position + new Vector3 (0, 1, 1), transform.rotation);
-			// Only crashDummy is guarded by the if; the explosion and Destroy(this) run on every
-			// crash, so exploPrefab must be assigned here.
-			Instantiate (exploPrefab, transform.position, Quaternion.identity);
+			// Destroy(this) runs on every crash, with or without an explosion prefab.
+			if(exploPrefab!=null)
+				Instantiate (exploPrefab, transform.position, Quaternion.identity);
 			// Removes only this script; the wreck pieces and the game object stay in the scene.
 			Destroy (this);
 	}
@@ -658,6 +659,8 @@ public class carTestii : MonoBehaviour {
 	}
 	
 	public virtual void Crash(){
+		if(CarDriveSelect==CarDriveType.NoWheels)
+			return;
 		BackLeftWheel.brakeTorque = brakeForce;
 		BackRightWheel.brakeTorque = brakeForce;
 		FrontLeftWheel.brakeTorque = brakeForce;

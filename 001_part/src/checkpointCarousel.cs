@@ -26,7 +26,7 @@ public class checkpointCarousel : MonoBehaviour {
 	
 		// Only the waypoint the player is currently due at advances the count; passing any other
 		// checkpoint does nothing.
-		if( transform == playerTransform.GetComponent<carouselCounterPlayer>().waypoints[carouselCounterPlayer.currentCheckpoint].transform )
+		if( transform == playerTransform.GetComponent<carouselCounterPlayer>().waypoints[carouselCounterPlayer.currentCheckpoint].transform ){
 		if( carouselCounterPlayer.currentCheckpoint + 1 < playerTransform.GetComponent<carouselCounterPlayer>().waypoints.Length ){
 			// Leaving checkpoint 0 counts as starting a new lap, so the first lap is counted as
 			// soon as the player leaves the start.
@@ -47,6 +47,8 @@ public class checkpointCarousel : MonoBehaviour {
 			// Reaching the last waypoint wraps the index back to 0 without advancing, so the next
 			// trigger on waypoint 0 begins a new lap.
 			carouselCounterPlayer.currentCheckpoint = 0;
+		}
+		Colors();
 		}
 	}
 

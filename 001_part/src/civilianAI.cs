@@ -126,8 +126,10 @@ public class civilianAI : MonoBehaviour
 		// Being stuck against something for more than 50 physics steps wrecks the car.
 		if (collisionInfo.gameObject.layer != 8) {
 			collisionTimer++;
-			if (collisionTimer>50)
+			if (collisionTimer>50) {
+				Civilian.Calculate(-1);
 				Romutus ();
+			}
 			print (name + " stays in collision with " + collisionInfo.gameObject.name + " " + collisionTimer);
 		}
 	}

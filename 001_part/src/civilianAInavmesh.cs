@@ -48,7 +48,7 @@ public class civilianAInavmesh : MonoBehaviour
 					if (GetComponent<Rigidbody>())
 						GetComponent<Rigidbody>().isKinematic=true;
 							
-			} else {
+			} else if (navMeshComponent) {
 
 
 				//move along route through NavMesh
@@ -93,7 +93,8 @@ public class civilianAInavmesh : MonoBehaviour
 	public virtual
 	void Bump ()
 	{
-			if (bump) {
+			// A wreck (agent already gone) hit again does not crash a second time.
+			if (bump && navMeshComponent) {
 					bump = false;
 					// The agent is destroyed first, so it no longer moves the body and the push
 					// below can throw the wreck.

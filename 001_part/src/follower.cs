@@ -56,6 +56,7 @@ public class follower : MonoBehaviour {
 		if (useFixedUpdate) return;
 		if (!target) {
 			Debug.Log ("target missing");
+			if (GameObject.FindWithTag("Player") == null) return;
 			target = GameObject.FindWithTag("Player").transform;
 		}
 		if (Score.gameOver) return;
@@ -75,6 +76,7 @@ public class follower : MonoBehaviour {
 	 	if (!useFixedUpdate) return;
 		if (!target) {
 			Debug.Log ("target missing");
+			if (GameObject.FindWithTag("Player") == null) return;
 			target = GameObject.FindWithTag("Player").transform;
 		}
 		if (Score.gameOver) return;

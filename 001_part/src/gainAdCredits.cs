@@ -35,9 +35,8 @@ public class gainAdCredits : MonoBehaviour {
 		if (amount <= 0) return;
 		if (animatedNumbers < amount) {
 			// Counts up in amount/speed steps; 3000/25 adds 120 per frame, reaching the total in
-			// about 25 frames. If amount is below speed the step is 0 and the count never
-			// finishes.
-			animatedNumbers += amount / speed;
+			// about 25 frames. An amount below speed counts up by 1.
+			animatedNumbers += Mathf.Max(1, amount / speed);
 			if (GetComponent<AudioSource>()) GetComponent<AudioSource>().Play();
 		}
 		else {

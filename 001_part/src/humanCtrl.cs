@@ -225,8 +225,9 @@ public class humanCtrl : MonoBehaviour
 		}
 		transform.Translate(curVel * speed * Time.deltaTime, Space.World);
 		// Falling below y = -5 ends the run the same way a crash does.
-		if (!((double)transform.position.y >= -5.0))
+		if (!((double)transform.position.y >= -5.0) && !Score.gameOver)
 		{
+			bump = true;
 			Bump();
 		}
 		GetComponent<Animation>()[walkAnim].speed = (float)Mathf.Clamp(speed, 0.1f, 2.4f);
@@ -377,13 +378,12 @@ public class humanCtrl : MonoBehaviour
 
 	public virtual IEnumerator ManualRestart()
 	{
-		// Needs at least one touch, even for the R key, and does nothing while an ad or the share
-		// screen is showing.
-		if (Input.touchCount < 1 || Score.adTime || Score.shareScreen)
+		// A new touch or the R key restarts, except while an ad or the share screen is showing.
+		if (Score.adTime || Score.shareScreen)
 		{
 			yield break;
 		}
-		if (Input.GetTouch(0).phase == TouchPhase.Began || Input.GetKeyDown(new string("r".ToCharArray())))
+		if ((Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began) || Input.GetKeyDown(new string("r".ToCharArray())))
 		{
 			Score.manualRestart = true;
 			yield return (object)new WaitForSeconds(0.1f);

@@ -190,6 +190,7 @@ public class humanCtrl1 : MonoBehaviour {
 		// Below y = -5 the body is treated as fallen out of the world and crashes.
 		if (transform.position.y < -5) {
 			Debug.Log("fell through ground in: "+transform.position);
+			bump = true;
 			Bump ();
 		}
 		
@@ -279,10 +280,9 @@ public class humanCtrl1 : MonoBehaviour {
 	}
 	
 	virtual public IEnumerator ManualRestart () {
-		// Needs at least one touch even for the "r" key, and is blocked while an ad or share
-		// screen is showing.
-		if (Input.touchCount < 1 || Score.adTime || Score.shareScreen) yield break ;
-		if (Input.GetTouch(0).phase == TouchPhase.Began || Input.GetKeyDown("r")) {
+		// A new touch or the "r" key restarts, except while an ad or share screen is showing.
+		if (Score.adTime || Score.shareScreen) yield break ;
+		if ((Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began) || Input.GetKeyDown("r")) {
 			Score.manualRestart = true ;
 			yield return new WaitForSeconds(0.1f) ;
 			MySceneLoader.Reload();

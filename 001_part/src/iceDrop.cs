@@ -26,7 +26,7 @@ public class iceDrop : UnityEngine.MonoBehaviour
 	{
 		rb = ((UnityEngine.Rigidbody)(GetComponent(typeof(UnityEngine.Rigidbody))));
 		colli = ((UnityEngine.Collider)(GetComponent(typeof(UnityEngine.Collider))));
-		random = ((int)(UnityEngine.Mathf.Clamp(UnityEngine.Random.Range(-1, 1), -1, 1)));
+		random = ((int)(UnityEngine.Mathf.Clamp(UnityEngine.Random.Range(-1, 2), -1, 1)));
 	}
 	
 	public virtual void Update()

@@ -104,7 +104,8 @@ public class lamppuPreset : UnityEngine.MonoBehaviour
 			{
 				if (this.thunder)
 					UnityEngine.Object.Instantiate(this.ambient);
-				this.rain.SetActive(true);
+				if (((UnityEngine.Object)(this.rain)) != ((UnityEngine.Object)(null)))
+					this.rain.SetActive(true);
 				if (this.thunder)
 					this.InvokeRepeating("Thunder", 2f, minTime);
 			}

@@ -51,22 +51,21 @@ public class linearMovementNPC : UnityEngine.MonoBehaviour
 		// Only one axis moves: z takes priority over y, and y over x.
 		if (z)
 		{
-			// Translate reads the vector in local space by default, and the travel limit is
-			// checked on the world axis.
-			transform.Translate(transform.forward * UnityEngine.Time.deltaTime * moveSpeed);
+			// The direction is already in world space, as is the travel limit.
+			transform.Translate(transform.forward * UnityEngine.Time.deltaTime * moveSpeed, UnityEngine.Space.World);
 			// The object loops only once it passes maxDist in the positive direction of that axis.
 			if (transform.position.z >= maxDist)
 				StartCoroutine(Looper());
 		}
 		else if (y)
 		{
-			transform.Translate(transform.up * UnityEngine.Time.deltaTime * moveSpeed);
+			transform.Translate(transform.up * UnityEngine.Time.deltaTime * moveSpeed, UnityEngine.Space.World);
 			if (transform.position.y >= maxDist)
 				StartCoroutine(Looper());
 		}
 		else if (x)
 		{
-			transform.Translate(transform.right * UnityEngine.Time.deltaTime * moveSpeed);
+			transform.Translate(transform.right * UnityEngine.Time.deltaTime * moveSpeed, UnityEngine.Space.World);
 			if (transform.position.x >= maxDist)
 				StartCoroutine(Looper());
 		}

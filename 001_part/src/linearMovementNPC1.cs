@@ -41,23 +41,22 @@ public class linearMovementNPC1 : UnityEngine.MonoBehaviour
 	{
 		if (hold)
 			return;
-		// Velocity is reset each frame and scaled by deltaTime, so the actual speed depends on
-		// frame time.
+		// Velocity is set each frame to moveSpeed units a second along the chosen axis.
 		if (z)
 		{
-			((UnityEngine.Rigidbody)(GetComponent(typeof(UnityEngine.Rigidbody)))).velocity = transform.forward * UnityEngine.Time.deltaTime * moveSpeed;
+			((UnityEngine.Rigidbody)(GetComponent(typeof(UnityEngine.Rigidbody)))).velocity = transform.forward * moveSpeed;
 			if (transform.position.z >= maxDist)
 				StartCoroutine(Looper());
 		}
 		else if (y)
 		{
-			((UnityEngine.Rigidbody)(GetComponent(typeof(UnityEngine.Rigidbody)))).velocity = transform.up * UnityEngine.Time.deltaTime * moveSpeed;
+			((UnityEngine.Rigidbody)(GetComponent(typeof(UnityEngine.Rigidbody)))).velocity = transform.up * moveSpeed;
 			if (transform.position.y >= maxDist)
 				StartCoroutine(Looper());
 		}
 		else if (x)
 		{
-			((UnityEngine.Rigidbody)(GetComponent(typeof(UnityEngine.Rigidbody)))).velocity = transform.right * UnityEngine.Time.deltaTime * moveSpeed;
+			((UnityEngine.Rigidbody)(GetComponent(typeof(UnityEngine.Rigidbody)))).velocity = transform.right * moveSpeed;
 			if (transform.position.x >= maxDist)
 				StartCoroutine(Looper());
 		}

@@ -19,9 +19,11 @@ public class muteFix : MonoBehaviour {
 			if(PlayerPrefs.HasKey("MusicVolume"))	myAudio.volume = PlayerPrefs.GetFloat("MusicVolume");
  		}
 		if(sfx){
-			// Sound effects are either fully on or left silent; any SFXVolume above 0 means 1.
+			// Sound effects are either fully on or silent; any SFXVolume above 0 means 1.
 			if(PlayerPrefs.GetFloat("SFXVolume") > 0)
 	 		myAudio.volume = 1;
+			else if(PlayerPrefs.HasKey("SFXVolume"))
+				myAudio.volume = 0;
  		}
 	}
 }

@@ -10,6 +10,7 @@ public class rocket : MonoBehaviour {
 	public int fireEmissionRate = 50;
 	public int smokeEmissionRate = 50;
 	public bool ignition;
+	private bool igniting;
 	
 	void Start() {
 		// Emitters start silent so nothing shows until a bullet hits.
@@ -45,9 +46,9 @@ public class rocket : MonoBehaviour {
 	
 	void OnCollisionEnter( Collision collision ) {
 		if (collision.gameObject.tag == "Bullet" ) {
-			// Checks ignition, but ignition turns true only at the end of the coroutine, so
-			// repeated hits before then can start it again.
-			if (!ignition) { StartCoroutine (Ignite() );}
+			// ignition turns true only at the end of the coroutine, so igniting keeps repeated
+			// hits before then from starting it again.
+			if (!ignition && !igniting) { igniting = true; StartCoroutine (Ignite() );}
 		}
 	}
 }

@@ -22,6 +22,7 @@ public class tiltAuto : MonoBehaviour {
 	 	// Unwrap angle
 	 	if(deltaRot > 180) deltaRot -= 360;
 	 	if(deltaRot < -180) deltaRot += 360;
+	 	prevRot = transform.eulerAngles;
 	 	
         // Leans right for a heading change between 0.5 and 20 degrees, left for the mirror range;
         // anything else levels out.

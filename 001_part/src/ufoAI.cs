@@ -105,7 +105,8 @@ public virtual void Move () {
 	rb.angularVelocity = Vector3.up * spinSpeed;
 	if (target == null) { 
 		Debug.Log("target missing");
-		// Throws if no object is tagged Player.
+		// Waits until an object is tagged Player.
+		if (GameObject.FindWithTag("Player") == null) return;
 		target = GameObject.FindWithTag("Player").transform;
 	}
 	if(Score.gameOver) return;
@@ -156,7 +157,7 @@ public virtual void WatchOut() {
 }
 
 public virtual void ShootPlayer () {
-	if(Score.gameOver || bump) return;
+	if(Score.gameOver || bump || target == null) return;
 	
 	// check if in range
 	Vector3 targetDir = target.position - transform.position;

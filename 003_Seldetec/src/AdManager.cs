@@ -200,6 +200,8 @@ public class AdManager : MonoBehaviour
     {
         debugMsg = "tuhoa banneri";
         this.bannerView.Destroy();
+        // A destroyed banner can't be shown again; LuoBanneri requests a new one.
+        this.bannerView = null;
     }
 
     public void LuoInterstitiaali()
@@ -407,7 +409,11 @@ public class AdManager : MonoBehaviour
 
         string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 
-        // Initialize an InterstitialAd.
+        // Initialize an InterstitialAd, releasing the one it replaces.
+        if (this.interstitial != null)
+        {
+            this.interstitial.Destroy();
+        }
         this.interstitial = new InterstitialAd(adUnitId);
 
         // Called when an ad request has successfully loaded.

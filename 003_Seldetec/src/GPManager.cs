@@ -145,14 +145,15 @@ public class GPManager : MonoBehaviour
 
         if (IsUserAuthenticated())
         {
-            // Cleared before opening so SavedGameOpened reads instead of writing.
+            // Cleared before opening so SavedGameOpened reads instead of writing; the callback
+            // clears it again, as a save may have set it in between.
             m_saving = false;
 
             ((PlayGamesPlatform)Social.Active).SavedGame.OpenWithAutomaticConflictResolution(
                 m_saveName,
                 DataSource.ReadCacheOrNetwork,
                 ConflictResolutionStrategy.UseLongestPlaytime,
-                SavedGameOpened);
+                (status, game) => { m_saving = false; SavedGameOpened(status, game); });
         }
         else
         {
@@ -165,15 +166,15 @@ public class GPManager : MonoBehaviour
     {
         if (IsUserAuthenticated())
         {
-            // Set before opening because SavedGameOpened checks this flag to choose between
-            // writing and reading.
+            // Set before opening, and again in the callback, because SavedGameOpened checks this
+            // flag to choose between writing and reading.
             m_saving = true;
 
             ((PlayGamesPlatform)Social.Active).SavedGame.OpenWithAutomaticConflictResolution(
                 m_saveName,
                 DataSource.ReadCacheOrNetwork,
                 ConflictResolutionStrategy.UseLongestPlaytime,
-                SavedGameOpened);
+                (status, game) => { m_saving = true; SavedGameOpened(status, game); });
         }
         else
         {
@@ -187,8 +188,7 @@ public class GPManager : MonoBehaviour
     {
         if (status == SavedGameRequestStatus.Success)
         {
-            // Depends on m_saving being set just before the open call; two requests close together
-            // share this one flag.
+            // m_saving is set by the callback of the request that opened the game.
             if (m_saving)
             {
                 byte[] myData = ToBytes();
@@ -564,6 +564,12 @@ public class GPManager : MonoBehaviour
     void DidLoadLeaderboard(bool result)
     {
         string rankstring = ".";
+        // A failed load has no local score: "." is shown and the stored ranks stay.
+        if (!result)
+        {
+            PlayerPrefs.SetString(strRankCode, rankstring);
+            return;
+        }
         debugMsg = "Received " + leaderboardi.scores.Length + " scores\n" +
             "player data: " + leaderboardi.localUserScore.formattedValue + " " + leaderboardi.localUserScore.rank;
 

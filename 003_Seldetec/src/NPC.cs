@@ -57,9 +57,9 @@ public class NPC : MonoBehaviour
         initTurnSpeed = carCtrl.turnSpeed;
         // The handbrake turn speed is 20% above the car's own, e.g. 5 becomes 6.
         turnSpeed = initTurnSpeed * 1.2f;
-        // With no target set, it takes the Player-tagged object, or removes this component if
-        // there is none. targetRB is only filled in this branch.
-        if (!target) {
+        // With no target set, a non-civilian takes the Player-tagged object, or removes this
+        // component if there is none. targetRB is only filled in this branch.
+        if (!target && this.gameObject.tag != "Civilian") {
             if (GameObject.FindWithTag("Player") == null) {
                 Debug.Log("no player found");
                 Destroy(this);
@@ -83,7 +83,7 @@ public class NPC : MonoBehaviour
         }
         InitRotation();
         float delayi = UnityEngine.Random.Range(1f, 4f);
-        float posi = UnityEngine.Random.Range(-1.5f, 1.5f);
+        randomPosi = UnityEngine.Random.Range(-1.5f, 1.5f);
     }
 
     public void Update() {

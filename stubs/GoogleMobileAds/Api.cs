@@ -53,9 +53,11 @@ namespace GoogleMobileAds.Api
 			Engine.Output("ad: banner shown");
 		}
 
-		public void Show() { Engine.Output("ad: banner shown"); }
+		// A destroyed banner is gone for good: showing it again shows nothing.
+		bool destroyed;
+		public void Show() { if (!destroyed) Engine.Output("ad: banner shown"); }
 		public void Hide() { Engine.Output("ad: banner hidden"); }
-		public void Destroy() { Engine.Output("ad: banner hidden"); }
+		public void Destroy() { destroyed = true; Engine.Output("ad: banner hidden"); }
 	}
 
 	public class InterstitialAd

@@ -18,8 +18,8 @@ public class GpReportScoreHelper : MonoBehaviour
 	// This function submits the score by sceneName.
 	private string leaderBoardID;
 	/// <summary>
-	/// Both fields live on the component and keep their values between calls, so a name that
-	/// matches no branch leaves whatever the previous call set.
+	/// Both fields live on the component; each call clears the ID first, so a name that matches no
+	/// branch submits nothing.
 	/// </summary>
 	private string leaderBoardNAME;
 				
@@ -32,6 +32,7 @@ public class GpReportScoreHelper : MonoBehaviour
 	{
 		// get curent scene name using MySceneLoader
 		string currentScene = MySceneLoader.loadedLevelName();
+		leaderBoardID = null;
 		// Every test is a separate if, so all of them run. Matching is exact and case-sensitive,
 		// so "Mall" matches nothing. The list must stay in step with the scene names in the build.
 		if (currentScene == "mall") { 		leaderBoardID = "LEADERBOARD_ID_MALL";	}
@@ -79,7 +80,7 @@ public class GpReportScoreHelper : MonoBehaviour
 		long score       = (long)Mathf.Round( (PlayerPrefs.GetFloat(LEVEL_TIME) * 1000.0f));
 		
 		// this submits the score to Google Play
-		GPManager.Instance.ReportScore(leaderBoardID, score);
+		if (leaderBoardID != null) GPManager.Instance.ReportScore(leaderBoardID, score);
 	}
 	/// <summary>
 	/// Takes the full PlayerPrefs key, with the "_time" suffix, and uses it both to pick the board
@@ -89,6 +90,7 @@ public class GpReportScoreHelper : MonoBehaviour
 	{
 	// Keys here carry the "_time" suffix, unlike the bare scene names in SubmitScoreByLevelName.
 	// "lap_time" picks the fastest-lap board.
+	leaderBoardID = null;
 	if (LEADERBOARD_NAME == "mall_time") { 		leaderBoardID = "LEADERBOARD_ID_MALL";	}
 		if (LEADERBOARD_NAME == "suburbia_time") {	leaderBoardID = "LEADERBOARD_ID_SUBURBIA";	}
 		if (LEADERBOARD_NAME == "cemetery_time") {	leaderBoardID = "LEADERBOARD_ID_CEMETERY";	}
@@ -136,7 +138,7 @@ public class GpReportScoreHelper : MonoBehaviour
 	long score       = (long)Mathf.Round( (PlayerPrefs.GetFloat(LEADERBOARD_NAME) * 1000.0f));
 	
 	// this submits the score to Google Play
-	GPManager.Instance.ReportScore(leaderBoardID, score);
+	if (leaderBoardID != null) GPManager.Instance.ReportScore(leaderBoardID, score);
 	}
 	
 	/// <summary>
@@ -145,6 +147,7 @@ public class GpReportScoreHelper : MonoBehaviour
 	private void SubmitScoreById(string LEADERBOARD_NAME)
 	{
 		// The same "_time" keys as in SubmitScore, so the two tables must be edited together.
+		leaderBoardID = null;
 		if (LEADERBOARD_NAME == "mall_time") { 		leaderBoardID = "LEADERBOARD_ID_MALL";	}
 		if (LEADERBOARD_NAME == "suburbia_time") {	leaderBoardID = "LEADERBOARD_ID_SUBURBIA";	}
 		if (LEADERBOARD_NAME == "cemetery_time") {	leaderBoardID = "LEADERBOARD_ID_CEMETERY";	}
@@ -170,7 +173,7 @@ public class GpReportScoreHelper : MonoBehaviour
 	long score       = (long)Mathf.Round( (PlayerPrefs.GetFloat(LEADERBOARD_NAME) * 1000.0f));
 	
 	// this submits the score to Google Play
-	GPManager.Instance.ReportScore(leaderBoardID, score);
+	if (leaderBoardID != null) GPManager.Instance.ReportScore(leaderBoardID, score);
 	}
 	
 }

@@ -15,6 +15,8 @@ public class GpReportScoreHelper2 : MonoBehaviour
 		// Logs the raw level name before any lookup, so an unmatched name can still be spotted in
 		// the log.
 		Debug.Log("gpHelper2, SUBMIT score " + LEVEL_NAME);
+		// A name missing from the table submits nothing.
+		leaderBoardID = null;
 		if (LEVEL_NAME == "mall") { 		leaderBoardID = "LEADERBOARD_ID_MALL";	}
 		if (LEVEL_NAME == "suburbia") {	leaderBoardID = "LEADERBOARD_ID_SUBURBIA";	}
 		if (LEVEL_NAME == "cemetery") {	leaderBoardID = "LEADERBOARD_ID_CEMETERY";	}
@@ -63,7 +65,7 @@ public class GpReportScoreHelper2 : MonoBehaviour
 		Debug.Log("submitting score " + score + " to: " + leaderBoardNAME);
 		// Submits whole milliseconds, for example 45.5 s becomes 45500. An unset "_time" key reads
 		// as 0 and is submitted as 0.
-		GPManager.Instance.ReportScore(leaderBoardID, score);
+		if (leaderBoardID != null) GPManager.Instance.ReportScore(leaderBoardID, score);
 	}
 }
 }
