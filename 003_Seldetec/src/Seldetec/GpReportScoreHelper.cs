@@ -18,7 +18,7 @@ public class GpReportScoreHelper : MonoBehaviour
 	// This function submits the score by sceneName.
 	private string leaderBoardID;
 	/// <summary>
-	/// Both fields live on the component; each call clears the ID first, so a name that matches no
+	/// Both fields live on the component; each call clears them first, so a name that matches no
 	/// branch submits nothing.
 	/// </summary>
 	private string leaderBoardNAME;
@@ -32,7 +32,7 @@ public class GpReportScoreHelper : MonoBehaviour
 	{
 		// get curent scene name using MySceneLoader
 		string currentScene = MySceneLoader.loadedLevelName();
-		leaderBoardID = null;
+		leaderBoardID = leaderBoardNAME = null;
 		// Every test is a separate if, so all of them run. Matching is exact and case-sensitive,
 		// so "Mall" matches nothing. The list must stay in step with the scene names in the build.
 		if (currentScene == "mall") { 		leaderBoardID = "LEADERBOARD_ID_MALL";	}
@@ -90,7 +90,7 @@ public class GpReportScoreHelper : MonoBehaviour
 	{
 	// Keys here carry the "_time" suffix, unlike the bare scene names in SubmitScoreByLevelName.
 	// "lap_time" picks the fastest-lap board.
-	leaderBoardID = null;
+	leaderBoardID = leaderBoardNAME = null;
 	if (LEADERBOARD_NAME == "mall_time") { 		leaderBoardID = "LEADERBOARD_ID_MALL";	}
 		if (LEADERBOARD_NAME == "suburbia_time") {	leaderBoardID = "LEADERBOARD_ID_SUBURBIA";	}
 		if (LEADERBOARD_NAME == "cemetery_time") {	leaderBoardID = "LEADERBOARD_ID_CEMETERY";	}

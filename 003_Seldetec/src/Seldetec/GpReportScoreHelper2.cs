@@ -16,7 +16,7 @@ public class GpReportScoreHelper2 : MonoBehaviour
 		// the log.
 		Debug.Log("gpHelper2, SUBMIT score " + LEVEL_NAME);
 		// A name missing from the table submits nothing.
-		leaderBoardID = null;
+		leaderBoardID = leaderBoardNAME = null;
 		if (LEVEL_NAME == "mall") { 		leaderBoardID = "LEADERBOARD_ID_MALL";	}
 		if (LEVEL_NAME == "suburbia") {	leaderBoardID = "LEADERBOARD_ID_SUBURBIA";	}
 		if (LEVEL_NAME == "cemetery") {	leaderBoardID = "LEADERBOARD_ID_CEMETERY";	}
