@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
 
 /// <summary>
 /// Swaps the main texture of kohde's renderer to one of the automaalit textures.

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
 
 [Serializable]
 public class ScoreJSHelper : MonoBehaviour
@@ -21,30 +20,27 @@ public class ScoreJSHelper : MonoBehaviour
         	/// </summary>
         	public virtual void GameOver (){
         	Debug.Log("Game ender: ScoreJSHelper");
-            int pM = 0;
-            int sB = 0;
-            int uB = 0;
-            uB = 0;
-            sB = Score.bonusSumma;
-            if (PlayerPrefs.HasKey("totalMoney")) pM = PlayerPrefs.GetInt("totalMoney");
-            float tf;tf = default(float);
-            tf = Mathf.Floor(Score.time/Score.bonusPorras);
-            float hIL;hIL = default(float);
-            hIL = Mathf.Floor(Score.time*Score.bonusHilut);
+            int money = 0;
+            int bonus = 0;
+            int multiplier = 0;
+            bonus = Score.bonusSumma;
+            if (PlayerPrefs.HasKey("totalMoney")) money = PlayerPrefs.GetInt("totalMoney");
+            float steps = Mathf.Floor(Score.time/Score.bonusPorras);
+            float timeBonus = Mathf.Floor(Score.time*Score.bonusHilut);
             
-            uB = (int)Mathf.Ceil( (tf *tf) / Score.bonusRajoitin );
+            multiplier = (int)Mathf.Ceil( (steps *steps) / Score.bonusRajoitin );
             
-            if (uB<0)uB=0;
+            if (multiplier<0)multiplier=0;
             
-            sB *= uB;
-            sB = (int)(sB + hIL);
+            bonus *= multiplier;
+            bonus = (int)(bonus + timeBonus);
             
-            if (!Score.gameStarted) sB = 0; //Ei juuri kertaakaan pelattu, ei bonusta
+            if (!Score.gameStarted) bonus = 0; //Ei juuri kertaakaan pelattu, ei bonusta
             // plusMoney keeps only this run's bonus, while totalMoney is the running bank. Both
             // are saved before the bank update is requested.
-            PlayerPrefs.SetInt("plusMoney",sB);
-            pM += sB;
-            PlayerPrefs.SetInt("totalMoney", pM);
+            PlayerPrefs.SetInt("plusMoney",bonus);
+            money += bonus;
+            PlayerPrefs.SetInt("totalMoney", money);
 			PlayerPrefs.Save(); 
 			
 			if (DataManager.Instance !=null) DataManager.Instance.UpdateBank();

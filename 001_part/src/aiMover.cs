@@ -71,20 +71,20 @@ public class aiMover : UnityEngine.MonoBehaviour
 		dir = target.position - myTransform.position;
 		UnityEngine.RaycastHit hit;
 		hit = default(UnityEngine.RaycastHit);
-		UnityEngine.Vector3 origin;
-		UnityEngine.Vector3 origin2;
+		UnityEngine.Vector3 leftOrigin;
+		UnityEngine.Vector3 rightOrigin;
 		// The side ray origins are world-space X offsets, not offsets along the car's right.
-		origin = transform.position + new UnityEngine.Vector3(-0.5f, 0, 0);
-		origin2 = transform.position + new UnityEngine.Vector3(0.5f, 0, 0);
-		UnityEngine.Vector3 dir1;
-		UnityEngine.Vector3 dir2;
-		dir1 = transform.forward - transform.right * 0.5f;
-		dir2 = transform.forward + transform.right * 0.5f;
+		leftOrigin = transform.position + new UnityEngine.Vector3(-0.5f, 0, 0);
+		rightOrigin = transform.position + new UnityEngine.Vector3(0.5f, 0, 0);
+		UnityEngine.Vector3 leftDir;
+		UnityEngine.Vector3 rightDir;
+		leftDir = transform.forward - transform.right * 0.5f;
+		rightDir = transform.forward + transform.right * 0.5f;
 		UnityEngine.Debug.DrawRay(transform.position, transform.forward * sight, UnityEngine.Color.yellow);
 		UnityEngine.Debug.DrawRay(transform.position, transform.right * sidesight, UnityEngine.Color.white);
 		UnityEngine.Debug.DrawRay(transform.position, -transform.right * sidesight, UnityEngine.Color.white);
-		UnityEngine.Debug.DrawRay(origin, dir1 * sight, UnityEngine.Color.red);
-		UnityEngine.Debug.DrawRay(origin2, dir2 * sight, UnityEngine.Color.green);
+		UnityEngine.Debug.DrawRay(leftOrigin, leftDir * sight, UnityEngine.Color.red);
+		UnityEngine.Debug.DrawRay(rightOrigin, rightDir * sight, UnityEngine.Color.green);
 		rightObstacle = false;
 		leftObstacle = false;
 		// The rays are checked in order forward, left-diagonal, right-diagonal; only the first hit
@@ -99,20 +99,20 @@ public class aiMover : UnityEngine.MonoBehaviour
 				throttle = UnityEngine.Mathf.Lerp(throttle, 0.2f, UnityEngine.Time.deltaTime * acceleration);
 			}
 		}
-		else if (UnityEngine.Physics.Raycast(origin, dir1, out hit, sight))
+		else if (UnityEngine.Physics.Raycast(leftOrigin, leftDir, out hit, sight))
 		{
 			if (!ReferenceEquals(hit.transform, transform))
 			{
 				leftObstacle = true;
-				UnityEngine.Debug.DrawLine(origin, hit.point, UnityEngine.Color.red);
+				UnityEngine.Debug.DrawLine(leftOrigin, hit.point, UnityEngine.Color.red);
 				throttle = UnityEngine.Mathf.Lerp(throttle, 0.8f, UnityEngine.Time.deltaTime * acceleration);
 			}
 		}
-		else if (UnityEngine.Physics.Raycast(origin2, dir2, out hit, sight))
+		else if (UnityEngine.Physics.Raycast(rightOrigin, rightDir, out hit, sight))
 		{
 			if (!ReferenceEquals(hit.transform, transform))
 			{
-				UnityEngine.Debug.DrawLine(origin2, hit.point, UnityEngine.Color.green);
+				UnityEngine.Debug.DrawLine(rightOrigin, hit.point, UnityEngine.Color.green);
 				rightObstacle = true;
 				throttle = UnityEngine.Mathf.Lerp(throttle, 0.8f, UnityEngine.Time.deltaTime * acceleration);
 			}

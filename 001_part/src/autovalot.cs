@@ -14,7 +14,7 @@ public class autovalot : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		rend = (UnityEngine.Renderer)this.GetComponent(typeof(UnityEngine.Renderer));
+		rend = this.GetComponent<UnityEngine.Renderer>();
 	}
 
 	public virtual void Update()

@@ -49,7 +49,7 @@ public class birdTrigger : UnityEngine.MonoBehaviour
 
 	public virtual void Awake()
 	{
-		anim = (UnityEngine.Animation)this.GetComponent(typeof(UnityEngine.Animation));
+		anim = this.GetComponent<UnityEngine.Animation>();
 		anim.Play(idleAnim);
 		// The fly clip starts at AnimSpeed (2), and Update eases it back toward 1 while flying.
 		anim[flyAnim].speed = AnimSpeed;

@@ -36,7 +36,7 @@ public class bulletPhysics : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		rb = (UnityEngine.Rigidbody)this.GetComponent(typeof(UnityEngine.Rigidbody));
+		rb = this.GetComponent<UnityEngine.Rigidbody>();
 		if (usePhysics)
 		{
 			// With physics on, the launch is a single impulse-like force at Start; Update then
@@ -109,7 +109,7 @@ public class bulletPhysics : UnityEngine.MonoBehaviour
 			{
 				UnityEngine.GameObject fire;
 				// The fire is parented to the struck object so it moves along with it.
-				fire = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(firePrefab, collision.contacts[0].point, UnityEngine.Quaternion.identity);
+				fire = UnityEngine.Object.Instantiate(firePrefab, collision.contacts[0].point, UnityEngine.Quaternion.identity);
 				fire.transform.parent = collision.transform;
 			}
 			Splode(collision.contacts[0].point);
@@ -119,12 +119,12 @@ public class bulletPhysics : UnityEngine.MonoBehaviour
 	public virtual void Splode(UnityEngine.Vector3 where)
 	{
 		detonated = true;
-		((UnityEngine.Renderer)gameObject.GetComponent(typeof(UnityEngine.Renderer))).enabled = false;
+		gameObject.GetComponent<UnityEngine.Renderer>().enabled = false;
 		// Non-physics bullets may lack a Rigidbody, so one is added for the push.
 		if (rb == null)
 		{
 			gameObject.AddComponent(typeof(UnityEngine.Rigidbody));
-			rb = (UnityEngine.Rigidbody)this.GetComponent(typeof(UnityEngine.Rigidbody));
+			rb = this.GetComponent<UnityEngine.Rigidbody>();
 		}
 		rb.mass = 90f;
 		// Force equals 0.5*m*v^2 at mass 90; e.g. speed 2 gives 0.5*90*4 = 180.

@@ -13,7 +13,7 @@ public class buttonCancelPurchase : MonoBehaviour
     }
     public virtual IEnumerator Click()
     {
-        if (this.gameObject.GetComponent(typeof(AudioSource))) this.gameObject.GetComponent<AudioSource>().Play();
+        if (this.gameObject.GetComponent<AudioSource>()) this.gameObject.GetComponent<AudioSource>().Play();
         // Waits 0.4 s so the click sound can play before the dialog closes.
         yield return new WaitForSeconds(0.4F);
         Purchase.UnPause();

@@ -35,7 +35,7 @@ public class buttonStartContinue : MonoBehaviour {
 		// Remember the inspector delay so every click can restart the countdown from the same
 		// value.
 		initDelay = clickDelay;
-		teksti = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
+		teksti = gameObject.GetComponent<TextMesh>();
 		// initText starts as a lookup key and is replaced by its translation, so Awake must run
 		// only once per instance.
 		initText = "" + LocalizationManager.Instance.data[PlayerPrefs.GetInt("Language")][initText];

@@ -47,7 +47,7 @@ public class buttonStartNew : MonoBehaviour
 
         // Replaces the key with its translated text; initText then holds display text, not a key.
         initText = LocalizationManager.Instance.data[PlayerPrefs.GetInt("Language")][initText] as string;
-		if (!teksti) teksti = (TextMesh) gameObject.GetComponent(typeof(TextMesh));
+		if (!teksti) teksti = gameObject.GetComponent<TextMesh>();
 		
         teksti.text = initText;
         // Any colours set in the Inspector are discarded; index 0 is the pressed tint, index 1 the

@@ -17,7 +17,7 @@ public class cameraZoom : UnityEngine.MonoBehaviour
 		// An inspector-assigned camera wins; otherwise the one on this object is used.
 		if (!cam)
 		{
-			cam = (UnityEngine.Camera)gameObject.GetComponent(typeof(UnityEngine.Camera));
+			cam = gameObject.GetComponent<UnityEngine.Camera>();
 		}
 	}
 

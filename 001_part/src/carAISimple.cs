@@ -66,7 +66,7 @@ public class carAISimple : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		((UnityEngine.Rigidbody)GetComponent(typeof(UnityEngine.Rigidbody))).centerOfMass = new UnityEngine.Vector3(0, -1.5f, 0.2f);
+		GetComponent<UnityEngine.Rigidbody>().centerOfMass = new UnityEngine.Vector3(0, -1.5f, 0.2f);
 		if (UnityEngine.PlayerPrefs.HasKey("PSpeed"))
 		{
 			speed = UnityEngine.PlayerPrefs.GetFloat("PSpeed");
@@ -189,8 +189,8 @@ public class carAISimple : UnityEngine.MonoBehaviour
 	{
 		// bump stops both Update and further collisions from running.
 		bump = true;
-		UnityEngine.Object.Destroy((UnityEngine.Rigidbody)GetComponent(typeof(UnityEngine.Rigidbody)));
-		UnityEngine.Object.Destroy((UnityEngine.Collider)GetComponent(typeof(UnityEngine.Collider)));
+		UnityEngine.Object.Destroy(GetComponent<UnityEngine.Rigidbody>());
+		UnityEngine.Object.Destroy(GetComponent<UnityEngine.Collider>());
 		// Destroying every child also removes ratti and suuntima if they are children, so Update
 		// must stay stopped afterwards.
 		foreach (UnityEngine.Transform child in transform)

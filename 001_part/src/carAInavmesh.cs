@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Enemy car that steers toward the player on the NavMesh and is removed for good on its first
@@ -41,9 +39,9 @@ public class carAInavmesh : MonoBehaviour
             player = GameObject.FindWithTag("Player").transform;
         if (!navMeshComponent)
             navMeshComponent =
-                (UnityEngine.AI.NavMeshAgent) gameObject.GetComponent(typeof(UnityEngine.AI.NavMeshAgent));
+                gameObject.GetComponent<UnityEngine.AI.NavMeshAgent>();
         if (!smokePrefab)
-            smokePrefab = (ParticleSystem) gameObject.GetComponent(typeof(ParticleSystem));
+            smokePrefab = gameObject.GetComponent<ParticleSystem>();
         if (!PlayerPrefs.HasKey("ESpeed"))
             PlayerPrefs.SetFloat("ESpeed", 16);
         navMeshComponent.speed = moveSpeed;
@@ -109,8 +107,8 @@ public class carAInavmesh : MonoBehaviour
             // Layers 8 and 11 and the car itself never count as a hit.
             if (item.gameObject.layer != 8 && item.gameObject.layer != 11 && item.gameObject != gameObject)
             {
-                print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(gameObject.name, " osui: "),
-                    item.gameObject.name));
+                print(gameObject.name + " osui: " +
+                    item.gameObject.name);
                 if (item.gameObject.tag == "Explodable")
                     item.gameObject.SendMessage("Splode");
                 if (!bump)
@@ -194,7 +192,7 @@ public class carAInavmesh : MonoBehaviour
         if (tilttaus)
             tilttaus.disabled = true;
         GameObject.Instantiate(exploPrefab,
-            (Vector3) (transform.position), Quaternion.Euler(-90, 0, 0));
+            transform.position, Quaternion.Euler(-90, 0, 0));
 
         if (crashedCar)
         {
@@ -210,6 +208,6 @@ public class carAInavmesh : MonoBehaviour
     public virtual float KineticEnergy(Rigidbody rb)
     {
         // Kinetic energy is 0.5·m·v²; a 1000 kg car at 10 m/s gives 50000.
-        return (0.5f * rb.mass * Mathf.Pow(((Vector3) rb.velocity).magnitude, 2));
+        return (0.5f * rb.mass * Mathf.Pow(rb.velocity.magnitude, 2));
     }
 }

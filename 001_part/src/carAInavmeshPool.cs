@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang;
 using UnityEngine;
 
 /// <summary>
@@ -41,7 +40,7 @@ public class carAInavmeshPool : MonoBehaviour
             player = GameObject.FindWithTag("Player").transform;
         if (!navMeshComponent)
             navMeshComponent =
-                (UnityEngine.AI.NavMeshAgent) gameObject.GetComponent(typeof(UnityEngine.AI.NavMeshAgent));
+                gameObject.GetComponent<UnityEngine.AI.NavMeshAgent>();
 
 
         if (!PlayerPrefs.HasKey("ESpeed"))
@@ -246,8 +245,6 @@ public class carAInavmeshPool : MonoBehaviour
         }
 
         navMeshComponent.enabled = false;
-        Vector3 velocity = new Vector3();
-        velocity = this.velocity;
         StartCoroutine(hylyt.Uusi(transform.position, transform.rotation, velocity));
         // Parks the car far outside the play area instead of destroying it.
         transform.position = new Vector3(2999, 0, 0);
