@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Pooled enemy car that can loop through waypoints instead of chasing the player, and respawns at
@@ -47,7 +45,7 @@ public class carAInavmeshPoolWaypoints : MonoBehaviour
             player = GameObject.FindWithTag("Player").transform;
         if (!navMeshComponent)
             navMeshComponent =
-                (UnityEngine.AI.NavMeshAgent) gameObject.GetComponent(typeof(UnityEngine.AI.NavMeshAgent));
+                gameObject.GetComponent<UnityEngine.AI.NavMeshAgent>();
         navMeshComponent.speed = moveSpeed;
         InvokeRepeating("TracePlayer", tracingFrequency, tracingFrequency);
         Enemy.Calculate(1);
@@ -91,9 +89,9 @@ public class carAInavmeshPoolWaypoints : MonoBehaviour
 
     public virtual void OnCollisionEnter(Collision collision)
     {
-        print(RuntimeServices.op_Addition(
-            RuntimeServices.op_Addition(RuntimeServices.op_Addition("collided with ", collision.gameObject.name), "  "),
-            collision.gameObject.tag));
+        print(
+            "collided with " + collision.gameObject.name + "  " +
+            collision.gameObject.tag);
         if (collision.gameObject.layer != 8 && collision.gameObject.tag != "Score")
             if (respawn)
                 Bump();

@@ -131,7 +131,7 @@ public class carAi2 : MonoBehaviour {
 		if(crashedCar) 
 		{
 			GameObject kolariauto = null;
-			kolariauto=(GameObject)Instantiate(crashedCar, transform.position, transform.rotation);
+			kolariauto=Instantiate(crashedCar, transform.position, transform.rotation);
 			
 			kolariauto.SendMessage("SetPaint",myPaint,SendMessageOptions.DontRequireReceiver);
 		}

@@ -3,10 +3,8 @@ using System.Collections;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityEngine.Events;
-using UnityScript.Lang;
 using System.Collections.Generic;
 using UnityEngine.AI;
-using Boo.Lang;
 
 [System.Serializable]
 public class carAi2Prkl : MonoBehaviour

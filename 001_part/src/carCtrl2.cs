@@ -133,9 +133,9 @@ public class carCtrl2 : MonoBehaviour
     }
     public void GetGun()
     {
-        GameObject a = Instantiate(playerGun) as GameObject;
-        a.transform.parent = transform;
-        a.transform.localPosition = Vector3.up;
+        GameObject gun = Instantiate(playerGun);
+        gun.transform.parent = transform;
+        gun.transform.localPosition = Vector3.up;
     }
     public void Cheat()
     {
@@ -416,7 +416,6 @@ public class carCtrl2 : MonoBehaviour
         int tMoney = 0;
         int plusMoney = 0;
         int bonuspotti = 0;
-        bonuspotti = 0;
         plusMoney = Score.bonusSumma;
         if (PlayerPrefs.HasKey("totalMoney"))
             tMoney = PlayerPrefs.GetInt("totalMoney");
@@ -621,9 +620,9 @@ public class carCtrl2 : MonoBehaviour
             skidR.SetParked(parked);
             if (skidConcretePrefab != null)
             {
-                skidConcLeftPrefab = Instantiate(skidConcretePrefab, skidLeft.transform.position, skidLeft.transform.rotation) as GameObject;
+                skidConcLeftPrefab = Instantiate(skidConcretePrefab, skidLeft.transform.position, skidLeft.transform.rotation);
                 skidConcLeftPrefab.transform.parent = skidLeft.transform.parent;
-                skidConcRightPrefab = Instantiate(skidConcretePrefab, skidRight.transform.position, skidRight.transform.rotation) as GameObject;
+                skidConcRightPrefab = Instantiate(skidConcretePrefab, skidRight.transform.position, skidRight.transform.rotation);
                 skidConcRightPrefab.transform.parent = skidRight.transform.parent;
             }
 
@@ -639,20 +638,20 @@ public class carCtrl2 : MonoBehaviour
             // one prefab is enough for all three surfaces.
             if (skidSandPrefab == null)
                 skidSandPrefab = skidConcLeftPrefab;
-            skidSandLeftPrefab = Instantiate(skidSandPrefab, skidLeft.transform.position, skidLeft.transform.rotation) as GameObject;
+            skidSandLeftPrefab = Instantiate(skidSandPrefab, skidLeft.transform.position, skidLeft.transform.rotation);
             skidSandLeftPrefab.transform.parent = skidLeft.transform.parent;
             skidSandLeftPrefab.gameObject.name = "skidSandLeft";
             if (skidSnowPrefab == null)
                 skidSnowPrefab = skidSandPrefab;
-            skidSnowLeftPrefab = Instantiate(skidSnowPrefab, skidLeft.transform.position, skidLeft.transform.rotation) as GameObject;
+            skidSnowLeftPrefab = Instantiate(skidSnowPrefab, skidLeft.transform.position, skidLeft.transform.rotation);
             skidSnowLeftPrefab.transform.parent = skidLeft.transform.parent;
             skidSnowLeftPrefab.gameObject.name = "skidSnowLeft";
 
             skidConcRightPrefab.gameObject.name = "skidConcRight";
-            skidSandRightPrefab = Instantiate(skidSandPrefab, skidRight.transform.position, skidRight.transform.rotation) as GameObject;
+            skidSandRightPrefab = Instantiate(skidSandPrefab, skidRight.transform.position, skidRight.transform.rotation);
             skidSandRightPrefab.transform.parent = skidRight.transform.parent;
             skidSandRightPrefab.gameObject.name = "skidSandRight";
-            skidSnowRightPrefab = Instantiate(skidSnowPrefab, skidRight.transform.position, skidRight.transform.rotation) as GameObject;
+            skidSnowRightPrefab = Instantiate(skidSnowPrefab, skidRight.transform.position, skidRight.transform.rotation);
             skidSnowRightPrefab.transform.parent = skidRight.transform.parent;
             skidSnowRightPrefab.gameObject.name = "skidSnowRight";
 

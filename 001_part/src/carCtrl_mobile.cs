@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang;
 using UnityEngine;
 
 /// <summary>
@@ -151,7 +150,7 @@ public class carCtrl_mobile : MonoBehaviour
         		this.BackRightWheel.sidewaysFriction = curve;
         		}
         		// Without a Rigidbody, rb is null and FixedUpdate throws every step.
-        		this.rb = (Rigidbody)this.GetComponent(typeof(Rigidbody));
+        		this.rb = this.GetComponent<Rigidbody>();
         		Vector3 centerOfMass = this.rb.centerOfMass;
         		// A centre of mass below the body resists rolling over in hard turns. This
         		// replaces the computed one.
@@ -254,21 +253,21 @@ public class carCtrl_mobile : MonoBehaviour
         			tilttaus = getButtons.steer;
         		} else tilttaus = 0;
         		} else tilttaus = 0;
-        		float st;
+        		float leanAngle;
         		// Lean grows with speed up to 10. With steer 1 and tiltAngle 30 it gives 30
         		// degrees at speed 10 or more, and 15 at speed 5.
-        		st = ((tilttaus)*(this.tiltAngle))*Mathf.Clamp((this.rb.velocity.magnitude),0.1f,10);
-        		st = (st/10);
-        		Quaternion dir;dir = Quaternion.Euler(0,0,st);
+        		leanAngle = ((tilttaus)*(this.tiltAngle))*Mathf.Clamp((this.rb.velocity.magnitude),0.1f,10);
+        		leanAngle = (leanAngle/10);
+        		Quaternion leanRotation = Quaternion.Euler(0,0,leanAngle);
         		if(carBody){
         			// The factor fixedDeltaTime * tiltSmooth eases the lean instead of snapping
         			// it.
-        			carBody.localRotation = Quaternion.Slerp(carBody.localRotation, dir, Time.fixedDeltaTime * this.tiltSmooth);
+        			carBody.localRotation = Quaternion.Slerp(carBody.localRotation, leanRotation, Time.fixedDeltaTime * this.tiltSmooth);
         		}
         	}
         	
         	public virtual void GroundCheck (){
-        		WheelHit hit;hit= new WheelHit();
+        		WheelHit hit = new WheelHit();
         		// All four wheels must report contact, and && stops at the first wheel off the
         		// ground. hit serves only as the out target.
         		if (this.CarDriveSelect != CarDriveTypeMobile.NoWheels && this.BackLeftWheel.GetGroundHit(out hit) && this.BackRightWheel.GetGroundHit(out hit) && this.FrontLeftWheel.GetGroundHit(out hit) && this.FrontRightWheel.GetGroundHit(out hit)) this.fourWheelGrounded = true; else this.fourWheelGrounded = false;
@@ -286,9 +285,9 @@ public class carCtrl_mobile : MonoBehaviour
         			this.fourWheelGrounded = true;
         		}
         		if(this.grounded){
-        			UnityEngine.RaycastHit ray;ray= new UnityEngine.RaycastHit();
+        			UnityEngine.RaycastHit groundHit = new UnityEngine.RaycastHit();
         			// If the ray misses, kulma keeps its previous value.
-        			if(Physics.Raycast(this.transform.position, -(this.transform.up), out ray))this.kulma = ray.normal.z;
+        			if(Physics.Raycast(this.transform.position, -(this.transform.up), out groundHit))this.kulma = groundHit.normal.z;
         		}
         
         	}

@@ -380,10 +380,10 @@ public class carTestii : MonoBehaviour {
 			GetComponent<AudioSource>().Play ();
 		// Achieve goes to every component on this object; no receiver is allowed.
 		gameObject.SendMessage("Achieve",SendMessageOptions.DontRequireReceiver);
-		int i = 0;
-		i=PlayerPrefs.GetInt ("StolenCars");
-		i++;
-		PlayerPrefs.SetInt ("StolenCars",i);
+		int stolenCars = 0;
+		stolenCars=PlayerPrefs.GetInt ("StolenCars");
+		stolenCars++;
+		PlayerPrefs.SetInt ("StolenCars",stolenCars);
 	}
 	
 	///<summary>
@@ -528,32 +528,31 @@ public class carTestii : MonoBehaviour {
 		// Adds the run score to the stored total rather than counting one more wreck.
 		PlayerPrefs.SetInt ("WreckedCarCount",PlayerPrefs.GetInt ("WreckedCarCount")+Score.score);
 		
-		int money=0;
-		int totalm=0;
+		int totalMoney=0;
+		int plusMoney=0;
 		int tInc=0;
-		tInc=0;
-		totalm=Score.bonusSumma;
+		plusMoney=Score.bonusSumma;
 		if(PlayerPrefs.HasKey ("totalMoney"))
-			money=PlayerPrefs.GetInt ("totalMoney");
+			totalMoney=PlayerPrefs.GetInt ("totalMoney");
 		// timeInc counts whole bonusPorras intervals survived; tInc grows with its square.
 		// Example: time 95, bonusPorras 10, bonusRajoitin 4 gives timeInc 9 and tInc
 		// ceil(81/4)=21.
-		float timeInc;timeInc=0;timeInc = Mathf.Floor(Score.time/Score.bonusPorras);
-		float thxibonus;thxibonus=0;thxibonus = Mathf.Floor(Score.time*Score.bonusHilut);
+		float timeInc = Mathf.Floor(Score.time/Score.bonusPorras);
+		float thxibonus = Mathf.Floor(Score.time*Score.bonusHilut);
 		tInc=(int)Mathf.Ceil(timeInc*timeInc/Score.bonusRajoitin);
 		if(tInc<0)
 			tInc=0;
 		// bonusSumma is multiplied by the time factor, so a run shorter than one bonusPorras
 		// interval gives tInc 0 and keeps only the thxibonus part.
-		totalm *= tInc;			//Line all these precalculated bonusses to PlayerPrefs
-		totalm=(int)(totalm+thxibonus);
+		plusMoney *= tInc;			//Line all these precalculated bonusses to PlayerPrefs
+		plusMoney=(int)(plusMoney+thxibonus);
 		// Money is zeroed when the game never started, but plusMoney is still written and added,
 		// as 0.
 		if(!Score.gameStarted)
-			totalm=0;
-		PlayerPrefs.SetInt ("plusMoney", totalm);
-		money+=totalm;
-		PlayerPrefs.SetInt ("totalMoney",money);
+			plusMoney=0;
+		PlayerPrefs.SetInt ("plusMoney", plusMoney);
+		totalMoney+=plusMoney;
+		PlayerPrefs.SetInt ("totalMoney",totalMoney);
 		
 		PlayerPrefs.Save();
 		
@@ -599,7 +598,7 @@ public class carTestii : MonoBehaviour {
 			if(colli)
 				colli.isTrigger=true;
 			foreach(Transform child2 in transform){
-				child = child2 as Transform;
+				child = child2;
 				child.gameObject.SetActive(false);
 			}
 			Instantiate(crashedCar,transform.position,transform.rotation);

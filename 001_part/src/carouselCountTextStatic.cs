@@ -15,7 +15,7 @@ public class carouselCountTextStatic : MonoBehaviour
 	void Start ()
 	{
 			if (!tm)
-					tm = (TextMesh)gameObject.GetComponent (typeof(TextMesh));
+					tm = gameObject.GetComponent<TextMesh> ();
 
 			alpha = 0;
 			Color d = tm.color;

@@ -3,22 +3,22 @@ using UnityEngine;
 public class chooseCar : MonoBehaviour {
 
 	public string level = "mall";
-	string levelcode = "mall_car";
+	string selectionKey = "mall_car";
 
 	public GameObject[] autot;
 	public int selected;
 	public int oletus;
 
 	void Start () {
-	 levelcode =  "PlayerCar";
+	 selectionKey =  "PlayerCar";
 
 		// On first run the default car index is stored, but selected keeps its inspector value
 		// rather than oletus.
-		if ( PlayerPrefs.HasKey(levelcode) ){
-			selected = PlayerPrefs.GetInt(levelcode);
+		if ( PlayerPrefs.HasKey(selectionKey) ){
+			selected = PlayerPrefs.GetInt(selectionKey);
 		}else{
 
-			PlayerPrefs.SetInt(levelcode, oletus);
+			PlayerPrefs.SetInt(selectionKey, oletus);
 		
 		}
 		Selection();	
@@ -42,7 +42,7 @@ public class chooseCar : MonoBehaviour {
 			selected = 0;
 		}
 
-		PlayerPrefs.SetInt(levelcode, selected);
+		PlayerPrefs.SetInt(selectionKey, selected);
 
 		Selection();
 
