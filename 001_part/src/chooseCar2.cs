@@ -100,7 +100,6 @@ public class chooseCar2 : MonoBehaviour {
 	/// button, price and name scripts read every frame.
 	/// </summary>
 	public virtual void Selection () {
-		bool trueValue = true;
 		
 		int i;
 		for (i=0; i<currentCars.Length; i++) {
@@ -111,7 +110,7 @@ public class chooseCar2 : MonoBehaviour {
 		PlayerPrefs.SetString("CurrentSelection", nimet[selected]);
 		PlayerPrefs.SetInt("CurrentPrice", hinnat[selected]);
 		
-		if (spessut[selected] == trueValue) PlayerPrefs.SetInt("CurrentSpecial", 1);
+		if (spessut[selected]) PlayerPrefs.SetInt("CurrentSpecial", 1);
 		else PlayerPrefs.SetInt("CurrentSpecial", 0);
 	}
     

@@ -22,9 +22,9 @@ public class civilianAInavmesh : MonoBehaviour
 	void Start ()
 	{
 			if (!navMeshComponent)
-					navMeshComponent = (NavMeshAgent)gameObject.GetComponent (typeof(NavMeshAgent));
+					navMeshComponent = gameObject.GetComponent<NavMeshAgent>();
 			if (!smokePrefab)
-					smokePrefab = (ParticleSystem)gameObject.GetComponent (typeof(ParticleSystem));
+					smokePrefab = gameObject.GetComponent<ParticleSystem>();
 			
 			navMeshComponent.speed = moveSpeed;
 

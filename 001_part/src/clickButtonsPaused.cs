@@ -10,7 +10,7 @@ public class clickButtonsPaused : MonoBehaviour {
 
     // Use this for initialization
     public void Start () {
-        if (!cam) cam = (Camera) gameObject.GetComponent(typeof(Camera));
+        if (!cam) cam = gameObject.GetComponent<Camera>();
     }
 	
     // Update is called once per frame

@@ -7,7 +7,7 @@ public class clickButtonsPurchaseScreen : MonoBehaviour {
 	public float delay = 0.4f;
 	
 	public virtual void Start () {
-		cam = (Camera)gameObject.GetComponent(typeof(Camera));
+		cam = gameObject.GetComponent<Camera>();
 	}
 
     // Update is called once per frame

@@ -8,14 +8,13 @@ public class clickButtonsTitle : MonoBehaviour {
     // Use this for initialization
     public void Start() {
         // Always takes this object's camera, replacing any camera set in the Inspector.
-        cam = (Camera)gameObject.GetComponent(typeof(Camera));
+        cam = gameObject.GetComponent<Camera>();
     }
 
     // Update is called once per frame
     public void Update () {
-        bool lukko = true;
         // While Score.lukko is true, as set when a run starts, title buttons ignore clicks.
-        if (Score.lukko == lukko) return;
+        if (Score.lukko) return;
         if (!cam.enabled) return;
 
         if (Input.GetMouseButtonDown(0))

@@ -9,7 +9,7 @@ public class clickButtonsUnpaused : MonoBehaviour {
 
     // Use this for initialization
     public void Start() {
-        if (!cam) cam = (Camera)gameObject.GetComponent(typeof(Camera));
+        if (!cam) cam = gameObject.GetComponent<Camera>();
     }
     // Update is called once per frame
     public void Update()

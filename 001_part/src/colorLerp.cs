@@ -9,7 +9,7 @@ public class colorLerp : MonoBehaviour {
 	
 	void Awake(){
 		if( !rendi )
-			rendi = (Renderer)GetComponent( typeof( Renderer ) );
+			rendi = GetComponent<Renderer>();
 	}
 	
 	void Update(){

@@ -92,7 +92,6 @@ public class creditBell : MonoBehaviour
         // Payout already shown at the previous ring, so the text shows only the difference.
         prevLisays = Score.bonusSumma * prevDoubler;
         
-            pLisays = default(int);
             pLisays =   Score.bonusSumma * moneyDoubler
                             - prevLisays;
         

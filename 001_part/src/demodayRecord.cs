@@ -12,7 +12,7 @@ public class demodayRecord : MonoBehaviour
     public void Start()
     {
         // Needs a TextMesh on the same object.
-        teksti = gameObject.GetComponent(typeof(TextMesh)) as TextMesh;
+        teksti = gameObject.GetComponent<TextMesh>();
         teksti.text = PlayerPrefs.GetString("PlayerName") + " NEW HIGHSCORE!";
     }
 

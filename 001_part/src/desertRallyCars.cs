@@ -173,9 +173,9 @@ public class desertRallyCars : MonoBehaviour
         
         Vector3 ktarget = kohde.position - transform.position;
         Vector3 fwd2 = kohde.position - transform.position;
-        float str = turnSpeed*Time.deltaTime;
+        float turnStep = turnSpeed*Time.deltaTime;
         // Turns at most turnSpeed radians per second toward the target, with no change of length.
-        Vector3 aimTowards = Vector3.RotateTowards(transform.forward,fwd2, str, 0.0f);
+        Vector3 aimTowards = Vector3.RotateTowards(transform.forward,fwd2, turnStep, 0.0f);
         Debug.DrawRay(transform.position, aimTowards,Color.red);
         transform.rotation = Quaternion.LookRotation(aimTowards);
         skidRight.SetEmissionRate(25);

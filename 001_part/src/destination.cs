@@ -14,7 +14,7 @@ public class destination : MonoBehaviour
 	void Start ()
 	{
 			if (!getGoal)
-					getGoal = (NavMeshAgent)GetComponent (typeof(NavMeshAgent));
+					getGoal = GetComponent<NavMeshAgent>();
 
 			if (!player)
 					player = GameObject.FindWithTag ("Player").transform;

@@ -15,7 +15,7 @@ public class disableNavmesh : MonoBehaviour
         if(!navMeshComponent)
         {
             navMeshComponent = 
-            gameObject.GetComponent(typeof(NavMeshAgent)) as NavMeshAgent;
+            gameObject.GetComponent<NavMeshAgent>();
         }
         // The agent still plans paths but no longer moves or turns the transform.
         navMeshComponent.updatePosition = false;

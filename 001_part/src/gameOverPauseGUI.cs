@@ -40,10 +40,9 @@ public class gameOverPauseGUI : MonoBehaviour
     public virtual void GameOverGUI()
     {
         transform.parent = guiCAM.transform;
-        int value = 0;
         Vector3 temp = gameObject.transform.localPosition;
         // Only y is zeroed; x and z keep their local values under the new parent.
-        temp.y = value;
+        temp.y = 0;
         gameObject.transform.localPosition = temp;
         // Layers 9 and 10 must match the culling masks of the GUI and pause cameras.
         gameObject.layer = 9;
@@ -53,9 +52,8 @@ public class gameOverPauseGUI : MonoBehaviour
     public virtual void PauseGUI()
     {
         transform.parent = pauseCAM.transform;
-        int value = 0;
         Vector3 temp = gameObject.transform.localPosition;
-        temp.y = value;
+        temp.y = 0;
         gameObject.transform.localPosition = temp;
         gameObject.layer = 10;
         gameObject.GetComponent<Renderer>().enabled = true;

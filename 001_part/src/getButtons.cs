@@ -23,7 +23,7 @@ public class getButtons : MonoBehaviour {
 	void Start () {
 	
 		if(!cam)
-			cam = (Camera)gameObject.GetComponent( typeof(Camera) );
+			cam = gameObject.GetComponent<Camera>();
 
 	}
 

@@ -39,12 +39,12 @@ public class hideIfSpecial : MonoBehaviour {
             hideWhenSpecial[i].SetActive(false);
             i++;
         }
-        int i1 = 0;
+        int j = 0;
         while (true)
         {
-            if (!(i1 < showWhenSpecial.Length)) break;
-            showWhenSpecial[i1].SetActive(true);
-            i1++;
+            if (!(j < showWhenSpecial.Length)) break;
+            showWhenSpecial[j].SetActive(true);
+            j++;
         }
     }
 
@@ -61,12 +61,12 @@ public class hideIfSpecial : MonoBehaviour {
             hideWhenSpecial[i].SetActive(true);
             i++;
         }
-        int i1 = 0;
+        int j = 0;
         while (true)
         {
-            if (!(i1 < showWhenSpecial.Length)) break;
-            showWhenSpecial[i1].SetActive(false);
-            i1++;
+            if (!(j < showWhenSpecial.Length)) break;
+            showWhenSpecial[j].SetActive(false);
+            j++;
         }
 
     }

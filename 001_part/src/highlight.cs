@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class highlight : MonoBehaviour
@@ -36,31 +34,29 @@ public class highlight : MonoBehaviour
 		// order, so Reset relies on the child set not changing after Start.
 		children = GetComponentsInChildren(typeof(Renderer));
 		Renderer renderer;
-		Renderer renderer2;
-		for (int j = 0; j < children.Length; j += (int)1)
+		Renderer childRenderer;
+		for (int j = 0; j < children.Length; j++)
 		{
 			renderer = (Renderer)children[j];
-			i += (int)1;
+			i++;
 		}
 		montako = i;
 		origMats = new Material[montako];
 		origCols = new Color[montako];
 		i = 0;
-		for (int j = 0; j < children.Length; j += (int)1)
+		for (int j = 0; j < children.Length; j++)
 		{
-			renderer2 = (Renderer)children[j];
+			childRenderer = (Renderer)children[j];
 			// Reading .material gives this renderer its own material instance, and that instance
 			// is kept as the one to restore.
-			origMats[i] = renderer2.material;
+			origMats[i] = childRenderer.material;
 			// Materials without a _Color property leave their origCols slot at the default colour,
 			// and Reset skips them.
-			if (renderer2.material.HasProperty(new string("_Color".ToCharArray())))
+			if (childRenderer.material.HasProperty("_Color"))
 			{
-				Color color = default(Color);
-				color = renderer2.material.color;
-				origCols[i] = color;
+				origCols[i] = childRenderer.material.color;
 			}
-			i += (int)1;
+			i++;
 		}
 	}
 
@@ -81,10 +77,10 @@ public class highlight : MonoBehaviour
 	public virtual void Highlight()
 	{
 		Renderer renderer;
-		for (int i = 0; (int)i < (int)children.Length; i += (int)1)
+		for (int i = 0; i < children.Length; i++)
 		{
 			// Skid objects are left out so their particles keep their own look.
-			if (!(RuntimeServices.EqualityOperator(((UnityEngine.Object)((Renderer)children[i]).gameObject).name, new string("skidRight".ToCharArray()))) && !(RuntimeServices.EqualityOperator(((UnityEngine.Object)((Renderer)children[i]).gameObject).name, new string("skidLeft".ToCharArray()))))
+			if (((Renderer)children[i]).gameObject.name != "skidRight" && ((Renderer)children[i]).gameObject.name != "skidLeft")
 			{
 				if (Score.godmode)
 				{
@@ -108,15 +104,15 @@ public class highlight : MonoBehaviour
 	{
 		i = 0;
 		Renderer renderer;
-		for (int j = 0; j < children.Length; j += (int)1)
+		for (int j = 0; j < children.Length; j++)
 		{
 			renderer = (Renderer)children[j];
 			renderer.material = origMats[i];
-			if (renderer.material.HasProperty(new string("_Color".ToCharArray())))
+			if (renderer.material.HasProperty("_Color"))
 			{
 				renderer.material.color = origCols[i];
 			}
-			i += (int)1;
+			i++;
 		}
 	}
 }

@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class hiscore : MonoBehaviour
@@ -14,8 +12,8 @@ public class hiscore : MonoBehaviour
 
 	public virtual void Start()
 	{
-		teksti = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
+		teksti = gameObject.GetComponent<TextMesh>();
 		// The key "Score" is read with a default of 0 when no score has been saved yet.
-		teksti.text = (string)RuntimeServices.op_Addition(new string("HI-SCORE: ".ToCharArray()), PlayerPrefs.GetInt(new string("Score".ToCharArray())));
+		teksti.text = "HI-SCORE: " + PlayerPrefs.GetInt("Score");
 	}
 }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class humanCtrl : MonoBehaviour
@@ -57,11 +55,11 @@ public class humanCtrl : MonoBehaviour
 
 	public float distToGround;
 
-	public string walkAnim = new string("driver_walk".ToCharArray());
+	public string walkAnim = "driver_walk";
 
-	public string idleAnim = new string("driver_idle".ToCharArray());
+	public string idleAnim = "driver_idle";
 
-	public string jogAnim = new string("driver_jog".ToCharArray());
+	public string jogAnim = "driver_jog";
 
 	public bool cheatEnabled;
 
@@ -77,21 +75,21 @@ public class humanCtrl : MonoBehaviour
 
 	public virtual void Start()
 	{
-		getButtons.SetSteering(turnSpeed, ((UnityEngine.Object)gameObject).name);
+		getButtons.SetSteering(turnSpeed, gameObject.name);
 		Score.gameStarted = false;
-		((follower)GameObject.Find(new string("mainCamRoot".ToCharArray())).GetComponent(typeof(follower))).target = transform;
+		GameObject.Find("mainCamRoot").GetComponent<follower>().target = transform;
 		GetComponent<Animation>().Play(idleAnim);
-		if (!PlayerPrefs.HasKey(new string("ZombieKillCount".ToCharArray())))
+		if (!PlayerPrefs.HasKey("ZombieKillCount"))
 		{
-			PlayerPrefs.SetInt(new string("ZombieKillCount".ToCharArray()), (int)0);
+			PlayerPrefs.SetInt("ZombieKillCount", 0);
 		}
-		levelScore = (string)RuntimeServices.op_Addition(MySceneLoader.loadedLevelName(), new string("_score".ToCharArray()));
-		levelTime = (string)RuntimeServices.op_Addition(MySceneLoader.loadedLevelName(), new string("_time".ToCharArray()));
+		levelScore = MySceneLoader.loadedLevelName() + "_score";
+		levelTime = MySceneLoader.loadedLevelName() + "_time";
 		Score.gameOver = false;
 		Score.newRecord = false;
 		// A low centre of mass makes the body harder to tip over.
 		GetComponent<Rigidbody>().centerOfMass = new Vector3(0f, -1.5f, 0.2f);
-		if ((UnityEngine.Object)GetComponent(typeof(Collider)))
+		if (GetComponent<Collider>())
 		{
 			distToGround = GetComponent<Collider>().bounds.extents.y + 0.1f;
 		}
@@ -124,23 +122,23 @@ public class humanCtrl : MonoBehaviour
 		{
 			return;
 		}
-		if (Input.GetKeyDown(new string("c".ToCharArray())))
+		if (Input.GetKeyDown("c"))
 		{
 			Cheat();
 		}
 		if (cheatEnabled)
 		{
-			transform.Rotate(Vector3.up * Input.GetAxis(new string("Horizontal".ToCharArray())) * 15f);
-			transform.Translate(Vector3.forward * Input.GetAxis(new string("Vertical".ToCharArray())) * 3f);
+			transform.Rotate(Vector3.up * Input.GetAxis("Horizontal") * 15f);
+			transform.Translate(Vector3.forward * Input.GetAxis("Vertical") * 3f);
 		}
 		GroundCheck();
-		float num = Vector3.Angle(curVel, transform.forward);
+		float angle = Vector3.Angle(curVel, transform.forward);
 		steer = getButtons.steer;
-		if (getButtons.right || !((double)Input.GetAxis(new string("Horizontal".ToCharArray())) <= 0.0))
+		if (getButtons.right || !((double)Input.GetAxis("Horizontal") <= 0.0))
 		{
 			steer = Mathf.Lerp(steer, 1f, Time.deltaTime * turnSpeed);
 			// Vector3.Angle is never negative, so only the upper limit matters here.
-			if (num < angleLimit && num > -angleLimit)
+			if (angle < angleLimit && angle > -angleLimit)
 			{
 				friction = Mathf.Lerp(friction, sideFriction, Time.deltaTime * deceleration);
 			}
@@ -153,10 +151,10 @@ public class humanCtrl : MonoBehaviour
 				speed -= Time.deltaTime * deceleration;
 			}
 		}
-		else if (getButtons.left || !((double)Input.GetAxis(new string("Horizontal".ToCharArray())) >= 0.0))
+		else if (getButtons.left || !((double)Input.GetAxis("Horizontal") >= 0.0))
 		{
 			steer = Mathf.Lerp(steer, -1f, Time.deltaTime * turnSpeed);
-			if (num < angleLimit && num > -angleLimit)
+			if (angle < angleLimit && angle > -angleLimit)
 			{
 				friction = Mathf.Lerp(friction, sideFriction, Time.deltaTime * deceleration);
 			}
@@ -197,29 +195,27 @@ public class humanCtrl : MonoBehaviour
 		}
 		transform.Rotate(Vector3.up * turnAngle * Time.deltaTime * 30f);
 		// Keeps only yaw so the figure stays upright.
-		transform.localEulerAngles = new Vector3((float)0, (float)transform.localEulerAngles.y, 0f);
-		Vector3 vector = default(Vector3);
+		transform.localEulerAngles = new Vector3((float)0, transform.localEulerAngles.y, 0f);
 		if (grounded)
 		{
 			if (bump)
 			{
 				return;
 			}
-			vector = transform.forward;
-			curVel = Vector3.Lerp(curVel, vector, 5 * Time.deltaTime);
+			curVel = Vector3.Lerp(curVel, transform.forward, 5 * Time.deltaTime);
 			if (!noSkidmarks)
 			{
 				// Skid particles start on sharp steering or when curVel is shorter than 0.8 ×
 				// friction.
 				if (steer > 0.7f || steer < -0.7f || !(curVel.sqrMagnitude >= friction * 0.8f * (friction * 0.8f)))
 				{
-					ParticleSystemExtension.SetEmissionRate(skidRight, 30f);
-					ParticleSystemExtension.SetEmissionRate(skidLeft, 30f);
+					skidRight.SetEmissionRate(30f);
+					skidLeft.SetEmissionRate(30f);
 				}
 				else
 				{
-					ParticleSystemExtension.SetEmissionRate(skidRight, 0f);
-					ParticleSystemExtension.SetEmissionRate(skidLeft, 0f);
+					skidRight.SetEmissionRate(0f);
+					skidLeft.SetEmissionRate(0f);
 				}
 			}
 		}
@@ -230,8 +226,8 @@ public class humanCtrl : MonoBehaviour
 			bump = true;
 			Bump();
 		}
-		GetComponent<Animation>()[walkAnim].speed = (float)Mathf.Clamp(speed, 0.1f, 2.4f);
-		GetComponent<Animation>()[jogAnim].speed = (float)Mathf.Clamp(speed / 3, 1.1f, 1.8f);
+		GetComponent<Animation>()[walkAnim].speed = Mathf.Clamp(speed, 0.1f, 2.4f);
+		GetComponent<Animation>()[jogAnim].speed = Mathf.Clamp(speed / 3, 1.1f, 1.8f);
 		if (speed > 0.1f && speed < 3.1f)
 		{
 			GetComponent<Animation>().CrossFade(walkAnim, 0.2f);
@@ -248,29 +244,24 @@ public class humanCtrl : MonoBehaviour
 
 	public virtual void OnCollisionEnter(Collision collision)
 	{
-		int num;
 		// Layer 8 is the ground layer used by GroundCheck. Ground, Score-tagged and Parked objects
 		// do not count as a crash.
-		if ((num = collision.gameObject.layer) != 8 && !(RuntimeServices.EqualityOperator(collision.gameObject.tag, new string("Score".ToCharArray())))
-           && !(RuntimeServices.EqualityOperator(collision.gameObject.tag, new string("Parked".ToCharArray()))))
+		if (collision.gameObject.layer != 8 && collision.gameObject.tag != "Score"
+           && collision.gameObject.tag != "Parked")
 		{
 			bump = true;
 		}
-		else if (RuntimeServices.EqualityOperator(collision.gameObject.tag, new string("Parked".ToCharArray())))
+		else if (collision.gameObject.tag == "Parked")
 		{
 			// Hands control to the parked car: tags are swapped so it becomes the Player, the
 			// camera follows it, and this walker is destroyed.
 			GetComponent<Collider>().enabled = false;
-			gameObject.tag = new string("Score".ToCharArray());
-			collision.gameObject.tag = new string("Player".ToCharArray());
+			gameObject.tag = "Score";
+			collision.gameObject.tag = "Player";
 			GetComponent<Rigidbody>().useGravity = false;
 			GetComponent<Rigidbody>().isKinematic = true;
-			carCtrl2 carCtrl = null;
-			carCtrl = (carCtrl2)collision.gameObject.GetComponent(typeof(carCtrl2));
-			carCtrl.StartEngine();
-			follower follower = null;
-			follower = (follower)GameObject.Find(new string("mainCamRoot".ToCharArray())).GetComponent(typeof(follower));
-			follower.target = collision.gameObject.transform;
+			collision.gameObject.GetComponent<carCtrl2>().StartEngine();
+			GameObject.Find("mainCamRoot").GetComponent<follower>().target = collision.gameObject.transform;
 			Score.gameStarted = true;
 			UnityEngine.Object.Destroy(gameObject);
 		}
@@ -289,35 +280,27 @@ public class humanCtrl : MonoBehaviour
 		}
 		bump = false;
 		// Skid emitters are unparented so they outlive this object.
-		if ((UnityEngine.Object)skidRight != (UnityEngine.Object)null && (UnityEngine.Object)skidLeft != (UnityEngine.Object)null)
+		if (skidRight != null && skidLeft != null)
 		{
 			skidRight.transform.parent = null;
 			skidLeft.transform.parent = null;
 		}
 		Score.GameOver();
-		if ((UnityEngine.Object)GetComponent<Rigidbody>())
+		if (GetComponent<Rigidbody>())
 		{
 			UnityEngine.Object.Destroy(GetComponent<Rigidbody>());
 		}
-		if ((UnityEngine.Object)GetComponent<Collider>())
+		if (GetComponent<Collider>())
 		{
 			UnityEngine.Object.Destroy(GetComponent<Collider>());
 		}
 		// The ragdoll starts in the same pose as the walker, matched child by child by name.
-		Transform transform = (Transform)UnityEngine.Object.Instantiate(ragdoll, this.transform.position, this.transform.rotation);
-		CopyTransformsRecurse(this.transform, transform);
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(this.transform);
-		while (enumerator.MoveNext())
+		Transform ragdollInstance = UnityEngine.Object.Instantiate(ragdoll, this.transform.position, this.transform.rotation);
+		CopyTransformsRecurse(this.transform, ragdollInstance);
+		foreach (Transform child in this.transform)
 		{
-			object current = enumerator.Current;
-			if (!(current is Transform))
-			{
-				current = RuntimeServices.Coerce(current, typeof(Transform));
-			}
-			Transform child = (Transform)current;
 			// The walker's own child objects are hidden so that only the ragdoll is seen.
 			child.gameObject.SetActive(false);
-			UnityRuntimeServices.Update(enumerator, (UnityEngine.Object)child);
 		}
 		UnityEngine.Object.Instantiate(exploPrefab, this.transform.position, Quaternion.identity);
 	}
@@ -326,25 +309,15 @@ public class humanCtrl : MonoBehaviour
 	{
 		dst.position = src.position;
 		dst.rotation = src.rotation;
-		((Component)dst).gameObject.SetActive(src.gameObject.activeSelf);
-		Transform transform = null;
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(dst);
-		while (enumerator.MoveNext())
+		dst.gameObject.SetActive(src.gameObject.activeSelf);
+		foreach (Transform child in dst)
 		{
-			object current = enumerator.Current;
-			if (!(current is Transform))
-			{
-				current = RuntimeServices.Coerce(current, typeof(Transform));
-			}
-			transform = (Transform)current;
 			// Find looks only at direct children of src by name; a child with no match keeps its
 			// prefab pose.
-			Transform transform2 = src.Find(transform.name);
-			UnityRuntimeServices.Update(enumerator, (UnityEngine.Object)transform);
-			if ((UnityEngine.Object)transform2)
+			Transform srcChild = src.Find(child.name);
+			if (srcChild)
 			{
-				CopyTransformsRecurse(transform2, transform);
-				UnityRuntimeServices.Update(enumerator, (UnityEngine.Object)transform);
+				CopyTransformsRecurse(srcChild, child);
 			}
 		}
 	}
@@ -362,11 +335,11 @@ public class humanCtrl : MonoBehaviour
 			if (UnityEngine.Physics.Raycast(transform.position + new Vector3((float)0, 0.1f, (float)0), Vector3.down, out raycastHit, distToGround + 0.1f))
 			{
 				// A hit on anything but layer 8 returns early and leaves grounded as it was.
-				if (((Component)raycastHit.collider).gameObject.layer != 8)
+				if (raycastHit.collider.gameObject.layer != 8)
 				{
 					return;
 				}
-				hitName = ((UnityEngine.Object)raycastHit.collider).name;
+				hitName = raycastHit.collider.name;
 				grounded = true;
 			}
 			else
@@ -383,10 +356,10 @@ public class humanCtrl : MonoBehaviour
 		{
 			yield break;
 		}
-		if ((Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began) || Input.GetKeyDown(new string("r".ToCharArray())))
+		if ((Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began) || Input.GetKeyDown("r"))
 		{
 			Score.manualRestart = true;
-			yield return (object)new WaitForSeconds(0.1f);
+			yield return new WaitForSeconds(0.1f);
 			MySceneLoader.Reload();
 		}
 	}
@@ -395,19 +368,19 @@ public class humanCtrl : MonoBehaviour
 	{
 		// With the share screen on, the buttons are shown first and the reload waits longer (1 +
 		// 2.1 s against 1.6 + 1.2 s).
-		if ((bool)Score.shareScreen)
+		if (Score.shareScreen)
 		{
-			yield return (object)new WaitForSeconds(1.0f);
+			yield return new WaitForSeconds(1.0f);
 			Score.shareButtons = true;
 			Score.Restart();
-			yield return (object)new WaitForSeconds(2.1f);
+			yield return new WaitForSeconds(2.1f);
 			MySceneLoader.Reload();
 		}
 		else
 		{
-			yield return (object)new WaitForSeconds(1.6f);
+			yield return new WaitForSeconds(1.6f);
 			Score.Restart();
-			yield return (object)new WaitForSeconds(1.2f);
+			yield return new WaitForSeconds(1.2f);
 			MySceneLoader.Reload();
 		}
 	}
