@@ -219,11 +219,11 @@ public class humanCtrl1 : MonoBehaviour {
 			GetComponent<Rigidbody>().useGravity = false ;
 			GetComponent<Rigidbody>().isKinematic = true ;
 			carCtrl2 otherScript = null ;
-			otherScript = collision.gameObject.GetComponent (typeof(carCtrl2)) as carCtrl2 ; //enable carCtrl for parked car
+			otherScript = collision.gameObject.GetComponent<carCtrl2>() ; //enable carCtrl for parked car
 			otherScript.parked = false ;
 			otherScript.enabled = true ;
 			follower camScript = null ;
-			camScript = GameObject.Find("mainCamRoot").GetComponent (typeof(follower)) as follower ;
+			camScript = GameObject.Find("mainCamRoot").GetComponent<follower>() ;
 			camScript.target = collision.gameObject.transform ;
 			Score.gameStarted = true ;
 			
@@ -310,7 +310,7 @@ public class humanCtrl1 : MonoBehaviour {
 		allChildren = armature.GetComponentsInChildren(typeof(Transform));              
 		foreach(Transform child in allChildren)
 		{
-			(child.gameObject.GetComponent (typeof(ragdollRise)) as ragdollRise).Deactivate () ;
+			child.gameObject.GetComponent<ragdollRise>().Deactivate () ;
 			if (child.GetComponent<Rigidbody>()) child.GetComponent<Rigidbody>().isKinematic = true ;
 		}
 		bump = false ;
@@ -348,7 +348,7 @@ public class humanCtrl1 : MonoBehaviour {
 			// Relies on every armature child having ragdollRise and the same count and order as at
 			// Start.
 			if (ch.GetComponent<Rigidbody>()) ch.GetComponent<Rigidbody>().isKinematic = true ;
-			(ch.gameObject.GetComponent (typeof(ragdollRise)) as ragdollRise).Rise(positions[i],rotations[i]);
+			ch.gameObject.GetComponent<ragdollRise>().Rise(positions[i],rotations[i]);
 			i++;
 		}
 		yield return new WaitForSeconds(1);

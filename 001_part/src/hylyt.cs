@@ -15,7 +15,7 @@ public class hylyt : MonoBehaviour {
 		// Pool spawned far below the level, spaced 5 apart on x so the copies do not overlap.
 		for (int i = 0; i < hylkyCount; i++) ld[i] = Instantiate(hylky, new Vector3 ( -999 - i * 5 , -999 , -999 ), Quaternion.identity) ;
 		rajahdykset = new ParticleSystem[hylkyCount] ;
-		for (int i = 0; i < hylkyCount; i++) rajahdykset[i] = ld[i].gameObject.GetComponent(typeof(ParticleSystem)) as ParticleSystem ;
+		for (int i = 0; i < hylkyCount; i++) rajahdykset[i] = ld[i].gameObject.GetComponent<ParticleSystem>() ;
 	}
 	
 	virtual public IEnumerator Uusi(Vector3 pos, Quaternion rot, Vector3 velo) {

@@ -36,7 +36,7 @@ public class iceClear : UnityEngine.MonoBehaviour
 	
 	public virtual void OnCollisionEnter( UnityEngine.Collision collision )
 	{
-		if (((string)(collision.gameObject.tag)) == "Player")
+		if (collision.gameObject.tag == "Player")
 		{
 			this.grow = true;
 			GetComponent<UnityEngine.Renderer>().enabled = true;

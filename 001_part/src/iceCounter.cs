@@ -20,19 +20,19 @@ public class iceCounter : UnityEngine.MonoBehaviour
 	
 	public virtual void Start()
 	{
-		if (!(bool)((UnityEngine.Object)this.myAudio))
-			this.myAudio = ((UnityEngine.AudioSource)(GetComponent(typeof(UnityEngine.AudioSource))));
+		if (!this.myAudio)
+			this.myAudio = GetComponent<UnityEngine.AudioSource>();
 		count = 0;
 		total = 0;
 		// total is the number of iceDrop children found at Start, so drops added later are not
 		// counted toward the achievement.
-		this.iceCount = ((UnityEngine.Component[])(GetComponentsInChildren(typeof(iceDrop))));
-		total = ((System.Array)iceCount).Length;
+		this.iceCount = GetComponentsInChildren(typeof(iceDrop));
+		total = iceCount.Length;
 	}
 	
 	public virtual void PlusOne()
 	{
-		if (((UnityEngine.Object)(this.myAudio)) != ((UnityEngine.Object)(null)))
+		if (this.myAudio != null)
 		{
 			this.myAudio.pitch = (UnityEngine.Random.Range(0.85f, 1.1f));
 			this.myAudio.Play();

@@ -13,7 +13,7 @@ public class iceDrop : UnityEngine.MonoBehaviour
 	
 	public UnityEngine.Collider colli;
 	
-	private int random;
+	private int spinDirection;
 	
 	public iceCounter achieveCounter;
 	
@@ -24,9 +24,9 @@ public class iceDrop : UnityEngine.MonoBehaviour
 	
 	public virtual void Start()
 	{
-		rb = ((UnityEngine.Rigidbody)(GetComponent(typeof(UnityEngine.Rigidbody))));
-		colli = ((UnityEngine.Collider)(GetComponent(typeof(UnityEngine.Collider))));
-		random = ((int)(UnityEngine.Mathf.Clamp(UnityEngine.Random.Range(-1, 2), -1, 1)));
+		rb = GetComponent<UnityEngine.Rigidbody>();
+		colli = GetComponent<UnityEngine.Collider>();
+		spinDirection = UnityEngine.Mathf.Clamp(UnityEngine.Random.Range(-1, 2), -1, 1);
 	}
 	
 	public virtual void Update()
@@ -45,8 +45,8 @@ public class iceDrop : UnityEngine.MonoBehaviour
 			this.colli.isTrigger = true;
 			this.rb.useGravity = true;
 			this.rb.isKinematic = false;
-			this.rb.AddTorque(transform.forward * 600f * random * UnityEngine.Time.deltaTime);
-			this.rb.AddTorque(transform.right * 200f * random * UnityEngine.Time.deltaTime);
+			this.rb.AddTorque(transform.forward * 600f * spinDirection * UnityEngine.Time.deltaTime);
+			this.rb.AddTorque(transform.right * 200f * spinDirection * UnityEngine.Time.deltaTime);
 		}
 	}
 	
@@ -56,7 +56,7 @@ public class iceDrop : UnityEngine.MonoBehaviour
 		// toward iceCounter only once.
 		if (falling || this.timer)
 			return;
-		if (((string)(collision.gameObject.tag)) == "Player")
+		if (collision.gameObject.tag == "Player")
 		{
 			this.timer = true;
 			this.achieveCounter.PlusOne();

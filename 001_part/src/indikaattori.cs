@@ -13,7 +13,7 @@ public class indikaattori : UnityEngine.MonoBehaviour
 	
 	public virtual void Update()
 	{
-		this.screenPos = (((UnityEngine.Camera)(GetComponent(typeof(UnityEngine.Camera)))).WorldToScreenPoint(this.target.position));
+		this.screenPos = GetComponent<UnityEngine.Camera>().WorldToScreenPoint(this.target.position);
 		// WorldToScreenPoint measures y up from the bottom, while GUI rects measure y down from
 		// the top, so y is flipped.
 		this.screenPos.y = ((float)(UnityEngine.Screen.height)) - this.screenPos.y;

@@ -17,7 +17,7 @@ public class jukebox : UnityEngine.MonoBehaviour
 	
 	public virtual void Start()
 	{
-		if (((System.Array)tracks).Length < 1)
+		if (tracks.Length < 1)
 			return;
 		// Maps the scene name to a track index; unknown scenes use 0.
 		if (MySceneLoader.loadedLevelName() == "mall")
@@ -52,7 +52,7 @@ public class jukebox : UnityEngine.MonoBehaviour
 			this.firstTrack = 0;
 		// An index past the end of tracks falls back to 0. For example, "launchsite" (14) with 10
 		// tracks plays track 0.
-		if (this.firstTrack >= ((System.Array)tracks).Length)
+		if (this.firstTrack >= tracks.Length)
 			this.firstTrack = 0;
 		// The level mapping applies only with manualSetFirstTrack. Otherwise the int Range picks
 		// 0..Length-1, since its max is exclusive.
@@ -60,23 +60,23 @@ public class jukebox : UnityEngine.MonoBehaviour
 			this.PlayTrack(this.firstTrack);
 		else
 		{
-			this.random = UnityEngine.Random.Range(0, ((System.Array)tracks).Length);
+			this.random = UnityEngine.Random.Range(0, tracks.Length);
 			this.PlayTrack(this.random);
 		}
 	}
 	
 	public virtual void PlayTrack( int trackNum )
 	{
-		if (((System.Array)tracks).Length < 1)
+		if (tracks.Length < 1)
 			return;
-		if (trackNum >= ((System.Array)tracks).Length)
+		if (trackNum >= tracks.Length)
 			trackNum = 0;
 		// The index is stored under "TrackNum" in PlayerPrefs, and the clip is read back through
 		// that key.
 		UnityEngine.PlayerPrefs.SetInt("TrackNum", trackNum);
-		((UnityEngine.AudioSource)(GetComponent(typeof(UnityEngine.AudioSource)))).Stop();
-		((UnityEngine.AudioSource)(GetComponent(typeof(UnityEngine.AudioSource)))).clip = this.tracks[((int)(UnityEngine.PlayerPrefs.GetInt("TrackNum")))];
-		((UnityEngine.AudioSource)(GetComponent(typeof(UnityEngine.AudioSource)))).Play();
+		GetComponent<UnityEngine.AudioSource>().Stop();
+		GetComponent<UnityEngine.AudioSource>().clip = this.tracks[UnityEngine.PlayerPrefs.GetInt("TrackNum")];
+		GetComponent<UnityEngine.AudioSource>().Play();
 	}
 	
 	public virtual void Main()

@@ -32,22 +32,22 @@ public class junaRandomi : UnityEngine.MonoBehaviour
 	{
 		// The int Range excludes its max, so length runs from pituusMin to pituusMax-1, which is
 		// 0..5 with the defaults.
-		pituus = ((int)(UnityEngine.Random.Range(pituusMin, pituusMax)));
-		vaunujarjestys = ((UnityEngine.GameObject[])(new UnityEngine.GameObject[pituus]));
+		pituus = UnityEngine.Random.Range(pituusMin, pituusMax);
+		vaunujarjestys = new UnityEngine.GameObject[pituus];
 		{
 			for (int i = 0; i < pituus; i++)
 			{
 				UnityEngine.GameObject vaunu = null;
-				vaunu = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(vaunut[((int)(UnityEngine.Random.Range(0, ((System.Array)vaunut).Length)))], this.veturi.position, this.veturi.rotation)));
+				vaunu = UnityEngine.Object.Instantiate(vaunut[UnityEngine.Random.Range(0, vaunut.Length)], this.veturi.position, this.veturi.rotation);
 				// Each car sits etaisyys further along -x than the one before. With 28, cars land
 				// 28, 56, 84 units behind the locomotive.
 				float newX = vaunu.transform.position.x - ((i + 1) * this.etaisyys);
 				UnityEngine.Vector3 pos = vaunu.transform.position;
-				pos.x = ((float)(newX));
-				vaunu.transform.position = ((UnityEngine.Vector3)(pos));
+				pos.x = newX;
+				vaunu.transform.position = pos;
 				// Cars are parented to this object so they move with it.
-				vaunu.transform.parent = ((UnityEngine.Transform)(transform));
-				vaunujarjestys[i] = ((UnityEngine.GameObject)(vaunu));
+				vaunu.transform.parent = transform;
+				vaunujarjestys[i] = vaunu;
 			}
 		}
 	}
@@ -58,7 +58,7 @@ public class junaRandomi : UnityEngine.MonoBehaviour
 			// This uses the current pituus before RakennaJuna picks a new length and array.
 			for (int i = 0; i < pituus; i++)
 			{
-				UnityEngine.Object.Destroy(((UnityEngine.Object)(vaunujarjestys[i])));
+				UnityEngine.Object.Destroy(vaunujarjestys[i]);
 			}
 		}
 		this.RakennaJuna();

@@ -19,7 +19,7 @@ public class kaatuvainen : UnityEngine.MonoBehaviour
 		// Light props react to any collision; heavy ones react only to objects tagged "Tank".
 		if (!this.heavy)
 			this.Bump();
-		else if (((string)(collision.gameObject.tag)) == "Tank")
+		else if (collision.gameObject.tag == "Tank")
 			this.Bump();
 	}
 	
@@ -29,16 +29,16 @@ public class kaatuvainen : UnityEngine.MonoBehaviour
 			return;
 		// A Rigidbody is added on the first bump if the prop has none, so static props start
 		// moving only when hit.
-		if (((UnityEngine.Object)(((UnityEngine.Rigidbody)(GetComponent(typeof(UnityEngine.Rigidbody)))))) == ((UnityEngine.Object)(null)))
+		if (GetComponent<UnityEngine.Rigidbody>() == null)
 			gameObject.AddComponent(typeof(UnityEngine.Rigidbody));
-		((UnityEngine.Rigidbody)(GetComponent(typeof(UnityEngine.Rigidbody)))).mass = 100f;
-		((UnityEngine.Rigidbody)(GetComponent(typeof(UnityEngine.Rigidbody)))).AddForce(UnityEngine.Vector3.up * 10f);
+		GetComponent<UnityEngine.Rigidbody>().mass = 100f;
+		GetComponent<UnityEngine.Rigidbody>().AddForce(UnityEngine.Vector3.up * 10f);
 		this.hitpoints--;
 		// On the last hit the prop is retagged "Explodable" and gets a single destroy10 component.
 		if (this.hitpoints <= 0)
 		{
 			tag = "Explodable";
-			if (((UnityEngine.Object)(((destroy10)(GetComponent(typeof(destroy10)))))) == ((UnityEngine.Object)(null)))
+			if (GetComponent<destroy10>() == null)
 				gameObject.AddComponent(typeof(destroy10));
 		}
 	}

@@ -19,11 +19,11 @@ public class kauha : UnityEngine.MonoBehaviour
 	
 	public virtual void OnCollisionEnter( UnityEngine.Collision collision )
 	{
-		if (((UnityEngine.Object)(this.myRoot)) == ((UnityEngine.Object)(null)))
+		if (this.myRoot == null)
 			return;
 		// Only "Untagged" or "Breakable" hits send GotHit to myRoot; a missing receiver is not an
 		// error.
-		if (((string)(collision.gameObject.tag)) == "Untagged" || ((string)(collision.gameObject.tag)) == "Breakable")
+		if (collision.gameObject.tag == "Untagged" || collision.gameObject.tag == "Breakable")
 			this.myRoot.SendMessage("GotHit", UnityEngine.SendMessageOptions.DontRequireReceiver);
 	}
 	

@@ -16,8 +16,8 @@ public class kiekko : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		this.startSpot = transform.position;
-		if (!(bool)((UnityEngine.Object)this.myAudio))
-			this.myAudio = ((UnityEngine.AudioSource)(GetComponent(typeof(UnityEngine.AudioSource))));
+		if (!this.myAudio)
+			this.myAudio = GetComponent<UnityEngine.AudioSource>();
 	}
 	
 	/// <summary>
@@ -26,19 +26,19 @@ public class kiekko : UnityEngine.MonoBehaviour
 	public virtual void Blocker()
 	{
 		transform.position = this.startSpot;
-		((UnityEngine.Rigidbody)(GetComponent(typeof(UnityEngine.Rigidbody)))).velocity = UnityEngine.Vector3.zero;
+		GetComponent<UnityEngine.Rigidbody>().velocity = UnityEngine.Vector3.zero;
 	}
 	
 	public virtual void OnCollisionEnter( UnityEngine.Collision collision )
 	{
 		// Layers 8 and 11 make no sound, and clips needs at least two entries because indices 0
 		// and 1 are used.
-		if (((int)(collision.gameObject.layer)) == 8 || ((int)(collision.gameObject.layer)) == 11 || ((System.Array)clips).Length < 2)
+		if (collision.gameObject.layer == 8 || collision.gameObject.layer == 11 || clips.Length < 2)
 			return;
 		// A sound already playing is never cut off by a new hit.
-		if (((UnityEngine.Object)(this.myAudio)) != ((UnityEngine.Object)(null)) && !this.myAudio.isPlaying)
+		if (this.myAudio != null && !this.myAudio.isPlaying)
 		{
-			if (((string)(collision.gameObject.tag)) == "Player")
+			if (collision.gameObject.tag == "Player")
 				this.myAudio.clip = this.clips[0];
 			else
 				this.myAudio.clip = this.clips[1];

@@ -86,14 +86,14 @@ public class lamppuPreset : UnityEngine.MonoBehaviour
 		{
 			if (UnityEngine.PlayerPrefs.HasKey("ThirdPersonMode"))
 				return;
-			if (((UnityEngine.Object)(this.rain)) != ((UnityEngine.Object)(null)))
+			if (this.rain != null)
 				this.rain.SetActive(false);
-			if (!(bool)((UnityEngine.Object)this.myLight))
-				this.myLight = ((UnityEngine.Light)(GetComponent(typeof(UnityEngine.Light))));
-			// The float Range picks a value from 0 up to below 5, truncated to an index 0..4.
+			if (!this.myLight)
+				this.myLight = GetComponent<UnityEngine.Light>();
+			// The int Range picks an index from 0 up to below 5, that is 0..4.
 			// Picks at or above sade (3) give the rain presets, indices 3 and 4.
-			int picked = ((int)(UnityEngine.Random.Range(0, ((System.Array)this.color).Length)));
-			this.myLight.color = ((UnityEngine.Color)(this.color[picked]));
+			int picked = UnityEngine.Random.Range(0, this.color.Length);
+			this.myLight.color = this.color[picked];
 			this.usedColor = this.myLight.color;
 			// Intensity is only raised to defaultIntensity, never lowered. usedIntensity keeps the
 			// result for restoring after flashes.
@@ -104,7 +104,7 @@ public class lamppuPreset : UnityEngine.MonoBehaviour
 			{
 				if (this.thunder)
 					UnityEngine.Object.Instantiate(this.ambient);
-				if (((UnityEngine.Object)(this.rain)) != ((UnityEngine.Object)(null)))
+				if (this.rain != null)
 					this.rain.SetActive(true);
 				if (this.thunder)
 					this.InvokeRepeating("Thunder", 2f, minTime);
@@ -114,9 +114,9 @@ public class lamppuPreset : UnityEngine.MonoBehaviour
 	
 	public virtual void Pakocalypse()
 	{
-		if (((UnityEngine.Object)(this.myLight)) != ((UnityEngine.Object)(null)))
+		if (this.myLight != null)
 		{
-			this.myLight.color = ((UnityEngine.Color)(this.pakocalypseColor));
+			this.myLight.color = this.pakocalypseColor;
 			this.usedColor = this.myLight.color;
 			// usedIntensity records the intensity before the Pakocalypse override.
 			this.usedIntensity = this.myLight.intensity;
@@ -142,7 +142,7 @@ public class lamppuPreset : UnityEngine.MonoBehaviour
 		else
 		{
 			booli = false;
-			this.myLight.color = ((UnityEngine.Color)(this.usedColor));
+			this.myLight.color = this.usedColor;
 			this.myLight.intensity = this.usedIntensity;
 		}
 	}
@@ -158,7 +158,7 @@ public class lamppuPreset : UnityEngine.MonoBehaviour
 		if (UnityEngine.Random.value >= threshold)
 		{
 			thunderTimer = lightningDuration;
-			if ((bool)((UnityEngine.Object)((UnityEngine.AudioSource)(GetComponent(typeof(UnityEngine.AudioSource)))))) ((UnityEngine.AudioSource)(GetComponent(typeof(UnityEngine.AudioSource)))).Play();
+			if (GetComponent<UnityEngine.AudioSource>()) GetComponent<UnityEngine.AudioSource>().Play();
 		}
 	}
 	

@@ -32,10 +32,10 @@ public class laneChecker : UnityEngine.MonoBehaviour
 	{
 		float teeLane = this.lanes[i];
 		UnityEngine.Vector3 pos = transform.position;
-		pos.x = ((float)(teeLane));
-		transform.position = ((UnityEngine.Vector3)(pos));
+		pos.x = teeLane;
+		transform.position = pos;
 		i++;
-		if (i >= ((System.Array)lanes).Length)
+		if (i >= lanes.Length)
 			i = 0;
 	}
 	

@@ -28,25 +28,25 @@ public class lapCounterPlayer : UnityEngine.MonoBehaviour
 	{
 		// Checkpoints are found by tag. If there are none, this component removes itself.
 		this.seekWaypoints = UnityEngine.GameObject.FindGameObjectsWithTag("Checkpoint");
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(this.seekWaypoints, null) || ((System.Array)seekWaypoints).Length < 1)
+		if (this.seekWaypoints == null || seekWaypoints.Length < 1)
 		{
 			UnityEngine.Debug.Log("no waypoints set");
 			UnityEngine.Object.Destroy(this);
 			return;
 		}
-		this.waypoints = new UnityEngine.Transform[((System.Array)seekWaypoints).Length];
+		this.waypoints = new UnityEngine.Transform[seekWaypoints.Length];
 		{
-			for (int i = 0; i < ((System.Array)seekWaypoints).Length; i++)
+			for (int i = 0; i < seekWaypoints.Length; i++)
 			{
 				// The loop stops at the first tagged object without a checkpoint component,
 				// leaving later slots empty.
-				if (((UnityEngine.Object)(((checkpoint)(this.seekWaypoints[i].GetComponent(typeof(checkpoint)))))) == ((UnityEngine.Object)(null)))
+				if (this.seekWaypoints[i].GetComponent<checkpoint>() == null)
 					return;
-				int num;
-				num = ((int)(((UnityEngine.Object)(this.seekWaypoints[i].GetComponent(typeof(checkpoint)))) != null ? ((checkpoint)this.seekWaypoints[i].GetComponent(typeof(checkpoint))).porttinumero : 0));
+				int slot;
+				slot = this.seekWaypoints[i].GetComponent<checkpoint>() != null ? this.seekWaypoints[i].GetComponent<checkpoint>().porttinumero : 0;
 				// Each checkpoint goes in the slot given by its porttinumero, so the numbers must
 				// be unique and within 0..count-1.
-				this.waypoints[num] = ((UnityEngine.Transform)(((UnityEngine.Transform)(this.seekWaypoints[i].transform))));
+				this.waypoints[slot] = this.seekWaypoints[i].transform;
 			}
 		}
 	}
@@ -60,18 +60,18 @@ public class lapCounterPlayer : UnityEngine.MonoBehaviour
 		Score.lapTime = 0;
 		this.lap = 0;
 		Score.lapCount = 0;
-		UnityEngine.Transform i;
+		UnityEngine.Transform point;
 		{
 			// All checkpoints are marked red, then the first one is marked green as the next
 			// target.
-			UnityEngine.Transform[] points = ((UnityEngine.Transform[])(this.waypoints));
-			for (int index = 0; index < ((System.Array)points).Length; ++index)
+			UnityEngine.Transform[] points = this.waypoints;
+			for (int index = 0; index < points.Length; ++index)
 			{
-				i = ((UnityEngine.Transform)(points[index]));
-				((UnityEngine.Renderer)(((UnityEngine.Renderer)(i.GetComponent(typeof(UnityEngine.Renderer)))))).material.color = UnityEngine.Color.red;
+				point = points[index];
+				point.GetComponent<UnityEngine.Renderer>().material.color = UnityEngine.Color.red;
 			}
 		}
-		((UnityEngine.Renderer)(((UnityEngine.Renderer)(this.waypoints[0].GetComponent(typeof(UnityEngine.Renderer)))))).material.color = UnityEngine.Color.green;
+		this.waypoints[0].GetComponent<UnityEngine.Renderer>().material.color = UnityEngine.Color.green;
 	}
 	
 	public virtual void Main()

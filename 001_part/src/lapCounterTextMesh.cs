@@ -11,9 +11,9 @@ public class lapCounterTextMesh : UnityEngine.MonoBehaviour
 	
 	public virtual void Start()
 	{
-		if (!(bool)((UnityEngine.Object)this.teksti))
-			this.teksti = ((UnityEngine.TextMesh)(gameObject.GetComponent(typeof(UnityEngine.TextMesh))));
-		if ((bool)((UnityEngine.Object)this.teksti)) this.teksti.text = "LAP #0";
+		if (!this.teksti)
+			this.teksti = gameObject.GetComponent<UnityEngine.TextMesh>();
+		if (this.teksti) this.teksti.text = "LAP #0";
 		// The text polls Score.lapCount every 0.4 s, starting after 2 s, instead of waiting for
 		// lap events.
 		this.InvokeRepeating("LapCount", 2f, 0.4f);
@@ -21,7 +21,7 @@ public class lapCounterTextMesh : UnityEngine.MonoBehaviour
 	
 	public virtual void LapCount()
 	{
-		if ((bool)((UnityEngine.Object)this.teksti)) this.teksti.text = "LAP #" + Score.lapCount;
+		if (this.teksti) this.teksti.text = "LAP #" + Score.lapCount;
 	}
 	
 	public virtual void Main()

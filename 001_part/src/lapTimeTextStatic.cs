@@ -21,12 +21,12 @@ public class lapTimeTextStatic : UnityEngine.MonoBehaviour
 	
 	public virtual void Start()
 	{
-		if (!(bool)((UnityEngine.Object)this.tm))
-			this.tm = ((UnityEngine.TextMesh)(gameObject.GetComponent(typeof(UnityEngine.TextMesh))));
+		if (!this.tm)
+			this.tm = gameObject.GetComponent<UnityEngine.TextMesh>();
 		alpha = 0;
 		UnityEngine.Color c = this.tm.color;
-		c.a = ((float)(alpha));
-		this.tm.color = ((UnityEngine.Color)(c));
+		c.a = alpha;
+		this.tm.color = c;
 	}
 	
 	public virtual void Update()
@@ -39,7 +39,7 @@ public class lapTimeTextStatic : UnityEngine.MonoBehaviour
 			alpha -= (UnityEngine.Time.deltaTime / duration);
 			UnityEngine.Color c = this.tm.color;
 			c.a = alpha;
-			this.tm.color = ((UnityEngine.Color)(c));
+			this.tm.color = c;
 		}
 		else
 			alpha = 0;
@@ -61,7 +61,7 @@ public class lapTimeTextStatic : UnityEngine.MonoBehaviour
 		int secsInt;
 		secsInt = 0;
 		if (int.TryParse(secsStr, out secsInt))
-			secsInt = ((int)(int.Parse(secsStr)));
+			secsInt = int.Parse(secsStr);
 		// Example: 8346 gives 83 s, which is 1 min and 23 s, shown as 01:23.46.
 		int minsInt = ((int)(UnityEngine.Mathf.Floor((float)(secsInt / 60)))); // integer division
 		{
@@ -80,8 +80,8 @@ public class lapTimeTextStatic : UnityEngine.MonoBehaviour
 	
 	public virtual void Show( string teksti )
 	{
-		if ((bool)((UnityEngine.Object)this.tm))
-			this.tm.text = ((string)(teksti));
+		if (this.tm)
+			this.tm.text = teksti;
 		alpha = 1;
 	}
 	

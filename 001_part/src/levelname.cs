@@ -14,12 +14,12 @@ public class levelname : UnityEngine.MonoBehaviour
 	
 	public virtual void Start()
 	{
-		if (!(bool)((UnityEngine.Object)this.tm))
-			this.tm = ((UnityEngine.TextMesh)(gameObject.GetComponent(typeof(UnityEngine.TextMesh))));
+		if (!this.tm)
+			this.tm = gameObject.GetComponent<UnityEngine.TextMesh>();
 		// The scene name replaces the inspector value and is shown in uppercase.
 		lo = MySceneLoader.loadedLevelName();
 		lo = lo.ToUpper();
-		tm.text = ((string)(lo));
+		tm.text = lo;
 	}
 	
 	public virtual void Main()

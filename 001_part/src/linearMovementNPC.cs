@@ -36,10 +36,10 @@ public class linearMovementNPC : UnityEngine.MonoBehaviour
 	
 	public virtual void Start()
 	{
-		((UnityEngine.Rigidbody)(GetComponent(typeof(UnityEngine.Rigidbody)))).centerOfMass = new UnityEngine.Vector3(0f, -2f, 0f);
+		GetComponent<UnityEngine.Rigidbody>().centerOfMass = new UnityEngine.Vector3(0f, -2f, 0f);
 		this.startPos = transform.position;
 		this.hold = false;
-		if ((bool)((UnityEngine.Object)((UnityEngine.AudioSource)(GetComponent(typeof(UnityEngine.AudioSource)))))) ((UnityEngine.AudioSource)(GetComponent(typeof(UnityEngine.AudioSource)))).Play();
+		if (GetComponent<UnityEngine.AudioSource>()) GetComponent<UnityEngine.AudioSource>().Play();
 	}
 	
 	public virtual void Update()
@@ -73,10 +73,10 @@ public class linearMovementNPC : UnityEngine.MonoBehaviour
 	
 	public virtual void OnCollisionEnter( UnityEngine.Collision collision )
 	{
-		if (((int)(collision.gameObject.layer)) == 8)
+		if (collision.gameObject.layer == 8)
 		{
 		}
-		if (((string)(collision.gameObject.tag)) == "Bullet")
+		if (collision.gameObject.tag == "Bullet")
 			bump = true;
 	}
 	
@@ -94,7 +94,7 @@ public class linearMovementNPC : UnityEngine.MonoBehaviour
 		this.hold = true;
 		// After delay seconds the audio replays and movement resumes from startPos.
 		yield return new UnityEngine.WaitForSeconds(delay);
-		if ((bool)((UnityEngine.Object)((UnityEngine.AudioSource)(GetComponent(typeof(UnityEngine.AudioSource)))))) ((UnityEngine.AudioSource)(GetComponent(typeof(UnityEngine.AudioSource)))).Play();
+		if (GetComponent<UnityEngine.AudioSource>()) GetComponent<UnityEngine.AudioSource>().Play();
 		hold = false;
 	}
 	

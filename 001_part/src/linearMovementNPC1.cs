@@ -33,7 +33,7 @@ public class linearMovementNPC1 : UnityEngine.MonoBehaviour
 		this.startPos = transform.position;
 		// Starts held; the first Looper wait delays the first move.
 		this.hold = true;
-		((UnityEngine.Rigidbody)(GetComponent(typeof(UnityEngine.Rigidbody)))).velocity = UnityEngine.Vector3.zero;
+		GetComponent<UnityEngine.Rigidbody>().velocity = UnityEngine.Vector3.zero;
 		StartCoroutine(Looper());
 	}
 	
@@ -44,19 +44,19 @@ public class linearMovementNPC1 : UnityEngine.MonoBehaviour
 		// Velocity is set each frame to moveSpeed units a second along the chosen axis.
 		if (z)
 		{
-			((UnityEngine.Rigidbody)(GetComponent(typeof(UnityEngine.Rigidbody)))).velocity = transform.forward * moveSpeed;
+			GetComponent<UnityEngine.Rigidbody>().velocity = transform.forward * moveSpeed;
 			if (transform.position.z >= maxDist)
 				StartCoroutine(Looper());
 		}
 		else if (y)
 		{
-			((UnityEngine.Rigidbody)(GetComponent(typeof(UnityEngine.Rigidbody)))).velocity = transform.up * moveSpeed;
+			GetComponent<UnityEngine.Rigidbody>().velocity = transform.up * moveSpeed;
 			if (transform.position.y >= maxDist)
 				StartCoroutine(Looper());
 		}
 		else if (x)
 		{
-			((UnityEngine.Rigidbody)(GetComponent(typeof(UnityEngine.Rigidbody)))).velocity = transform.right * moveSpeed;
+			GetComponent<UnityEngine.Rigidbody>().velocity = transform.right * moveSpeed;
 			if (transform.position.x >= maxDist)
 				StartCoroutine(Looper());
 		}
@@ -66,10 +66,10 @@ public class linearMovementNPC1 : UnityEngine.MonoBehaviour
 	{
 		transform.position = this.startPos;
 		this.hold = true;
-		((UnityEngine.Rigidbody)(GetComponent(typeof(UnityEngine.Rigidbody)))).velocity = UnityEngine.Vector3.zero;
+		GetComponent<UnityEngine.Rigidbody>().velocity = UnityEngine.Vector3.zero;
 		// The wait is uniform between delay-1 and delay+1, which is 1.8 to 3.8 s by default.
 		yield return new UnityEngine.WaitForSeconds(UnityEngine.Random.Range(delay - 1, delay + 1));
-		if ((bool)((UnityEngine.Object)((UnityEngine.AudioSource)(GetComponent(typeof(UnityEngine.AudioSource)))))) ((UnityEngine.AudioSource)(GetComponent(typeof(UnityEngine.AudioSource)))).Play();
+		if (GetComponent<UnityEngine.AudioSource>()) GetComponent<UnityEngine.AudioSource>().Play();
 		hold = false;
 	}
 	

@@ -16,7 +16,7 @@ public class linearMovementNPCTrain : MonoBehaviour {
 	private Component[] children;
 
 	public virtual void Start(){
-		rb = this.GetComponent(typeof(Rigidbody)) as Rigidbody;
+		rb = this.GetComponent<Rigidbody>();
 		startPos = transform.position;
 
 		rb.velocity = Vector3.zero;

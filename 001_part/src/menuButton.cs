@@ -1,7 +1,6 @@
 using System.Collections;
 using System;
 using System.Collections.Generic;
-using UnityScript.Lang;
 using UnityEngine;
 [System.Serializable]
 public class menuButton : MonoBehaviour {
@@ -20,7 +19,7 @@ public class menuButton : MonoBehaviour {
 			target = GameObject.Find("target");
 		}
 		if(!thisText){
-			thisText = (gameObject.GetComponent(typeof(TextMesh)) as TextMesh);
+			thisText = gameObject.GetComponent<TextMesh>();
 		}
 		// colors is rebuilt here, so inspector values are replaced: grey while pressed, then the
 		// text's own colour.

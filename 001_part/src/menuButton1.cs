@@ -15,7 +15,7 @@ public class menuButton1 : MonoBehaviour {
 	/// </summary>
 	public virtual void Start () {
 		
-		if (!thisText) thisText = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
+		if (!thisText) thisText = gameObject.GetComponent<TextMesh>();
 		
 		colors = new Color[2];
 		colors[0] = new Color(0.7f, 0.7f, 0.7f, 0.5f);

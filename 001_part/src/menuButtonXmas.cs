@@ -33,7 +33,7 @@ public class menuButtonXmas : MonoBehaviour {
 		Score.Lukitse(false);
 		initDelay = clickDelay;
 		if (target==null) target = GameObject.Find("target");
-		if (thisText==null) thisText = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
+		if (thisText==null) thisText = gameObject.GetComponent<TextMesh>();
 		// Slot 0 is the dimmed pressed colour and slot 1 the text's own colour, so inspector
 		// colours are replaced.
 		colors = new Color[2];

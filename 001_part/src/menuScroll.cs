@@ -12,8 +12,8 @@ public class menuScroll : MonoBehaviour {
 	public bool aloitaNollasta;
 	public GameObject[] startButtons;
 	public bool moving;
-	private float floater;
-	private float floater2;
+	private float xAxis;
+	private float fifthAxis;
 	public GameObject[] cameraSpots;
 	/// <summary>
 	/// Sets timeScale back to 1 in case a paused game scene loaded this menu.
@@ -26,15 +26,15 @@ public class menuScroll : MonoBehaviour {
 		}
 	}
 	public virtual void Update(){
-		floater = Input.GetAxis("1_X axis");	
-		floater2 = Input.GetAxis("1_5th axis");
+		xAxis = Input.GetAxis("1_X axis");	
+		fifthAxis = Input.GetAxis("1_5th axis");
 		var backJoystick = false;
 		var forwardJoystick = false;
 		// Any negative stick value counts as back, so even small stick drift can scroll.
-		if(floater < 0 || floater2 < 0){
+		if(xAxis < 0 || fifthAxis < 0){
 			backJoystick = true;
 		}
-		else if(floater > 0 || floater2 > 0){
+		else if(xAxis > 0 || fifthAxis > 0){
 			forwardJoystick = true;
 		}
 		if(clickdelay > 0){

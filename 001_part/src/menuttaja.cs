@@ -99,20 +99,20 @@ public class menuttaja : MonoBehaviour {
 		var seconds = "";
 		
 		// Everything but the last two digits is whole seconds; for "05" this is empty, TryParse
-		// fails and num2 is 0.
+		// fails and secondsInt is 0.
 		seconds = timer.Substring(0,timer.Length-2);
-		int num2;
-		if(int.TryParse(seconds,out num2))
-			num2 = int.Parse(seconds);
+		int secondsInt;
+		if(int.TryParse(seconds,out secondsInt))
+			secondsInt = int.Parse(seconds);
 		
 		
-		// num2/60 is integer division already, so Floor changes nothing: 83 gives 1 minute and 23
+		// secondsInt/60 is integer division already, so Floor changes nothing: 83 gives 1 minute and 23
 		// seconds.
-		var minutesInt = (int)Mathf.Floor(num2/60);
-		num2 %= 60;		
-		seconds = string.Empty + num2;
-		if(num2 < 10){
-			seconds = "0" + num2;
+		var minutesInt = (int)Mathf.Floor(secondsInt/60);
+		secondsInt %= 60;		
+		seconds = string.Empty + secondsInt;
+		if(secondsInt < 10){
+			seconds = "0" + secondsInt;
 		}
 		
 		minutes = string.Empty + minutesInt;

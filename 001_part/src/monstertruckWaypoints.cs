@@ -1,5 +1,4 @@
 using System;
-using UnityScript.Lang;
 using UnityEngine;
 [System.Serializable]
 public class monstertruckWaypoints : MonoBehaviour {
@@ -31,7 +30,7 @@ public class monstertruckWaypoints : MonoBehaviour {
 	}
 	public virtual void LateUpdate(){
 		var rotation = Quaternion.LookRotation(kohde.position - transform.position,Vector3.up);
-		(rotation.x) = 0;
+		rotation.x = 0;
 		rotation.z = 0;
 		transform.rotation = Quaternion.Slerp(transform.rotation,rotation,Time.deltaTime * turnSpeed);
 	}

@@ -1,5 +1,4 @@
 using System;
-using UnityScript.Lang;
 using UnityEngine;
 [System.Serializable]
 public class monstertruckWaypoints1 : MonoBehaviour {
@@ -15,7 +14,7 @@ public class monstertruckWaypoints1 : MonoBehaviour {
 	private Rigidbody rb;
 	public virtual void Start(){
 		rb = GetComponent<Rigidbody>();
-		if(!navMeshComponent) navMeshComponent = (gameObject.GetComponent(typeof(UnityEngine.AI.NavMeshAgent)) as UnityEngine.AI.NavMeshAgent);
+		if(!navMeshComponent) navMeshComponent = gameObject.GetComponent<UnityEngine.AI.NavMeshAgent>();
 		// The agent speed comes from moveSpeed once; after that it only falls, by 10 per second,
 		// after game over.
 		navMeshComponent.speed = moveSpeed;

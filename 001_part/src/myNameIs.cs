@@ -3,7 +3,7 @@ using UnityEngine;
 public class myNameIs : MonoBehaviour {
 	public TextMesh teksti;
 	public virtual void Start(){
-		if(!teksti) teksti = gameObject.GetComponent(typeof(TextMesh)) as TextMesh;
+		if(!teksti) teksti = gameObject.GetComponent<TextMesh>();
 		// An empty default makes the HasKey check in Update pass, so the text is always written.
 		if(!PlayerPrefs.HasKey("RecordName"))
 			PlayerPrefs.SetString("RecordName",string.Empty);

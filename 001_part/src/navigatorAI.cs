@@ -36,7 +36,7 @@ public class navigatorAI : MonoBehaviour
     public virtual void Start()
     {
         player = GameObject.FindWithTag("Player").transform;
-        navMeshComponent = (NavMeshAgent)this.GetComponent(typeof(NavMeshAgent));
+        navMeshComponent = this.GetComponent<NavMeshAgent>();
         damage = 0;
         // The inspector speed is kept in initSpeed and speed starts at zero.
         initSpeed = speed;

@@ -37,7 +37,7 @@ public class newsText : MonoBehaviour
     // Use this for initialization
     public virtual void Start()
     {
-        teksti = (TextMesh)this.gameObject.GetComponent(typeof(TextMesh));
+        teksti = this.gameObject.GetComponent<TextMesh>();
         WriteNews();
         if (usePlayerName)
         {

@@ -11,7 +11,7 @@ public class parked : MonoBehaviour
         // The object is tagged "Parked" and carEngine is flagged parked.
         this.gameObject.tag = "Parked";
         // carEngine is looked up on this object only when none is assigned in the inspector.
-        if (!carEngine) carEngine = (carCtrl2)this.gameObject.GetComponent(typeof(carCtrl2));
+        if (!carEngine) carEngine = this.gameObject.GetComponent<carCtrl2>();
         carEngine.parked = true;
     }
 

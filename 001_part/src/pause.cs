@@ -29,16 +29,16 @@ public class pause : MonoBehaviour
 
     public virtual void ChangeMusic()
     {
-        int num;
+        int trackNum;
         // The track number is read each frame but never written back, so repeated presses always
         // ask for the stored number plus one.
-        num = PlayerPrefs.GetInt("TrackNum");
+        trackNum = PlayerPrefs.GetInt("TrackNum");
         if (Input.GetKeyDown(KeyCode.Keypad0) && core.isPaused)
         {
             GameObject Musica = null;
             Musica = GameObject.FindWithTag("Audio");
-            num++;
-            if (Musica != null) Musica.SendMessage("PlayTrack", num);
+            trackNum++;
+            if (Musica != null) Musica.SendMessage("PlayTrack", trackNum);
         }
     }
 

@@ -23,11 +23,11 @@ public class playerSpawn : MonoBehaviour
 
         GameObject kopsi = null;
         // The car is lifted by heightOffset so it does not spawn inside the ground.
-        kopsi = GameObject.Instantiate(player[selected], this.transform.position + Vector3.up * heightOffset, this.transform.rotation) as GameObject;
+        kopsi = GameObject.Instantiate(player[selected], this.transform.position + Vector3.up * heightOffset, this.transform.rotation);
         kopsi.name = "PELAAJA_" + player[selected].name;
 
         follower seuraa = null;
-        seuraa = GameObject.Find("mainCamRoot").GetComponent<follower>() as follower;
+        seuraa = GameObject.Find("mainCamRoot").GetComponent<follower>();
         // The camera follows the car only when a follower is found; Find returning null would
         // throw before this point.
         if (seuraa) seuraa.target = kopsi.transform;

@@ -14,7 +14,7 @@ public class pleksi : MonoBehaviour
         if (collision.gameObject.layer == 8 || collision.gameObject.layer == 11) yield break;
         // The collider is removed first so that later contacts cannot start a second break.
         Destroy(this.GetComponent<Collider>());
-        if (this.GetComponent(typeof(AudioSource))) this.GetComponent<AudioSource>().Play();
+        if (this.GetComponent<AudioSource>()) this.GetComponent<AudioSource>().Play();
 
         for (var i = 0; i < sirpaleet.Length; i++)
         {

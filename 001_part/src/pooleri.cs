@@ -38,7 +38,7 @@ public class pooleri : MonoBehaviour
             for (var j = 0; j < laneCount; j++)
             {
                 // Lanes are pykalaX (5) apart in x, and rows run backward by pykalaZ (15) in z.
-                hylyt[j + i * laneCount] = GameObject.Instantiate(hylky, paalupaikka.position + new Vector3(j * pykalaX, 0, i * -pykalaZ), Quaternion.identity) as Transform;
+                hylyt[j + i * laneCount] = GameObject.Instantiate(hylky, paalupaikka.position + new Vector3(j * pykalaX, 0, i * -pykalaZ), Quaternion.identity);
                 hylyt[j + i * laneCount].SendMessage("Hold");
             }
         }
