@@ -28,7 +28,7 @@ public class rekkaExploder : MonoBehaviour {
 	
 		// A static truck gets a 500-mass body at this point so the upward force of 65000 can throw
 		// it.
-		if (!gameObject.GetComponent(typeof(Rigidbody)) ) {
+		if (!gameObject.GetComponent<Rigidbody>() ) {
 		
 			gameObject.AddComponent(typeof(Rigidbody));
 			gameObject.GetComponent<Rigidbody>().mass = 500;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class restartGUIText : MonoBehaviour {
 	
@@ -21,8 +20,8 @@ public class restartGUIText : MonoBehaviour {
 	void Start () {
 		timerStarted = false;
 		gameObject.GetComponent<Renderer>().enabled = false;
-		if (!teksti) teksti = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
-		teksti.text = ((List<Dictionary<string, object>>)LocalizationManager.Instance.data)[PlayerPrefs.GetInt("Language")]["TAP SCREEN TO RESTART"]+"";
+		if (!teksti) teksti = gameObject.GetComponent<TextMesh>();
+		teksti.text = LocalizationManager.Instance.data[PlayerPrefs.GetInt("Language")]["TAP SCREEN TO RESTART"]+"";
 	}
 	
 	void Update () {
@@ -48,7 +47,7 @@ public class restartGUIText : MonoBehaviour {
 		else { gameObject.GetComponent<Renderer>().enabled = false; }
 		
 		// Overwrites the prompt every frame while restarting; the original text is not restored.
-		if (Score.manualRestart) { teksti.text = ((List<Dictionary<string, object>>)LocalizationManager.Instance.data)[PlayerPrefs.GetInt("Language")]["RESTARTING"]+"..."; }
+		if (Score.manualRestart) { teksti.text = LocalizationManager.Instance.data[PlayerPrefs.GetInt("Language")]["RESTARTING"]+"..."; }
 		
 	}
 }

@@ -9,7 +9,7 @@ public class scoreText : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		tm = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
+		tm = gameObject.GetComponent<TextMesh>();
 		
 	}
 	

@@ -8,7 +8,7 @@ public class showName : MonoBehaviour
 	void Start()
 	{
 		if(!teksti)
-			teksti = (TextMesh) gameObject.GetComponent(typeof(TextMesh));
+			teksti = gameObject.GetComponent<TextMesh>();
 		
 		teksti.text = " ";
 		string levelcode = MySceneLoader.loadedLevelName() + "_time";
@@ -24,20 +24,20 @@ public class showName : MonoBehaviour
 		// The stored seconds are scaled to hundredths, so 83.456 becomes 8346 and is shown as
 		// 01:23.46.
 		int time = (int) Mathf.Round(PlayerPrefs.GetFloat(levelcode) * 100);
-		string temp = null;
+		string digits = null;
 		
 		// Format time
-		temp = time.ToString("F0");
+		digits = time.ToString("F0");
 		// Padding to two digits keeps the hundredths substring valid; for 5 the text becomes "05"
 		// and the seconds part is empty, giving 0.
-		if(temp.Length <= 1)
-			temp = "0" + temp;
+		if(digits.Length <= 1)
+			digits = "0" + digits;
 
 		string minutes = null;
 		string secs = null;
 		string mms = null;
 		
-		secs = temp.Substring(0, temp.Length-2);
+		secs = digits.Substring(0, digits.Length-2);
 		int intSecs = 0;
 		if(int.TryParse(secs, out intSecs))
 			intSecs = int.Parse(secs);
@@ -53,7 +53,7 @@ public class showName : MonoBehaviour
 		if(numMinutes < 10)
 			minutes = "0" + numMinutes;
 		
-		mms = temp.Substring(temp.Length-2);
+		mms = digits.Substring(digits.Length-2);
 		
 		string finaltime = minutes + ":" + secs + "." + mms;
 		teksti.text = PlayerPrefs.GetString("RecordName") +  " - " + finaltime;		

@@ -8,7 +8,7 @@ public class showRank : MonoBehaviour
 	void Start()
 	{
 		if(!teksti)
-			teksti = (TextMesh) gameObject.GetComponent(typeof(TextMesh));
+			teksti = gameObject.GetComponent<TextMesh>();
 
 		teksti.text = " ";
 		string levelcode = MySceneLoader.loadedLevelName() + "_rank";

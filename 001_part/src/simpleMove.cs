@@ -21,7 +21,7 @@ public class simpleMove : MonoBehaviour
 	void Update()
 	{
 		//	"CharacterController" component
-		CharacterController controller = (CharacterController) GetComponent(typeof(CharacterController));
+		CharacterController controller = GetComponent<CharacterController>();
 		
 		//	Rotate around y - axis
 		transform.Rotate(0, Input.GetAxis ("Horizontal") * rotateSpeed, 0);

@@ -33,10 +33,9 @@ public class spawnManager : MonoBehaviour {
 	public virtual void  Spawn() {
 		// The cap counts all enemies alive, not just this spawner's, so several spawners share it.
 		if (Score.gameOver || Enemy.count >= maxEnemies) return;
-		int ransu= default(int);
-		ransu=UnityEngine.Random.Range(0,spawnPoints.Length);
+		int ransu= UnityEngine.Random.Range(0,spawnPoints.Length);
 		GameObject temp =null;
-		temp = (GameObject)UnityEngine.Object.Instantiate(vihu, spawnPoints[ransu].position , Quaternion.identity);
+		temp = UnityEngine.Object.Instantiate(vihu, spawnPoints[ransu].position , Quaternion.identity);
 		spawned++;
 	}
 

@@ -42,7 +42,7 @@ public class spawner : MonoBehaviour {
 		GameObject temp =null;
 		// Walks the spawn points in order; an empty slot is skipped but still advances and counts
 		// as spawned.
-		if (spawnPoints[ransu]) temp = (GameObject)UnityEngine.Object.Instantiate(vihu, spawnPoints[ransu].position , Quaternion.identity);
+		if (spawnPoints[ransu]) temp = UnityEngine.Object.Instantiate(vihu, spawnPoints[ransu].position , Quaternion.identity);
 		ransu ++;
 		if (ransu >= spawnPoints.Length) ransu = 0;
 		spawned++;

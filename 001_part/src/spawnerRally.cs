@@ -1,7 +1,6 @@
 using System;
 using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 #pragma warning disable 168
 #pragma warning disable 219
@@ -36,7 +35,7 @@ public class spawnerRally : MonoBehaviour {
 	public virtual void  Start () {
 		copsPercent = 0;
 		spawned = 0;
-		vihuMix = new GameObject[vihuRandom.get_length()+cops.get_length()];
+		vihuMix = new GameObject[vihuRandom.Length+cops.Length];
 		// AddArrays joins the enemies and then the cops into one new array, replacing the one
 		// allocated above.
 		vihuMix = (GameObject[]) RuntimeServices.AddArrays(typeof(GameObject), vihuRandom, cops);
@@ -70,8 +69,8 @@ public class spawnerRally : MonoBehaviour {
             // Spawns a cop when the roll is under copsPercent, so before 10 seconds only regular
             // enemies appear.
             float copsTest = UnityEngine.Random.value;
-            if (copsTest < copsPercent)  temp = (GameObject)UnityEngine.Object.Instantiate(cops[UnityEngine.Random.Range(0,cops.Length)], spawnPoints[ransu].position  + Vector3.up * heightOffset, Quaternion.identity);
-		    else temp = (GameObject)UnityEngine.Object.Instantiate(vihuRandom[UnityEngine.Random.Range(0,vihuRandom.Length)], spawnPoints[ransu].position  + Vector3.up * heightOffset, Quaternion.identity);
+            if (copsTest < copsPercent)  temp = UnityEngine.Object.Instantiate(cops[UnityEngine.Random.Range(0,cops.Length)], spawnPoints[ransu].position  + Vector3.up * heightOffset, Quaternion.identity);
+		    else temp = UnityEngine.Object.Instantiate(vihuRandom[UnityEngine.Random.Range(0,vihuRandom.Length)], spawnPoints[ransu].position  + Vector3.up * heightOffset, Quaternion.identity);
         // Puts the used point on cooldown so the next picks prefer other points.
         spawnPoints[ransu].gameObject.SendMessage("Cooldown");
         }
@@ -83,9 +82,9 @@ public class spawnerRally : MonoBehaviour {
 	public virtual void  SpawnCops() {
 		Debug.Log ("start spawning cops");
 		// Reuses the last point chosen by SpawnRandom.
-		if (cops.get_length()<1) return;
+		if (cops.Length<1) return;
 		GameObject temp =null;
-		if (spawnPoints[ransu]) temp = (GameObject)UnityEngine.Object.Instantiate(cops[UnityEngine.Random.Range(0,cops.Length)], spawnPoints[ransu].position  + Vector3.up * heightOffset, Quaternion.identity);
+		if (spawnPoints[ransu]) temp = UnityEngine.Object.Instantiate(cops[UnityEngine.Random.Range(0,cops.Length)], spawnPoints[ransu].position  + Vector3.up * heightOffset, Quaternion.identity);
 		spawned++;
 	}
 

@@ -31,11 +31,10 @@ public class spawnerZombie : MonoBehaviour {
 	public virtual void  Spawn() {
 		// Uses its own zombie cap, separate from the enemy cap.
 		if (Score.gameOver || Zombie.count >= maxZombies) return;
-		int ransu= default(int);
-		ransu=UnityEngine.Random.Range(0,spawnPoints.Length);
+		int ransu= UnityEngine.Random.Range(0,spawnPoints.Length);
 		GameObject temp =null;
 		// Each zombie gets a random yaw between -111 and 110 degrees.
-		temp = (GameObject)UnityEngine.Object.Instantiate(vihu, spawnPoints[ransu].position , Quaternion.Euler(0f,UnityEngine.Random.Range(-111,111),0f));
+		temp = UnityEngine.Object.Instantiate(vihu, spawnPoints[ransu].position , Quaternion.Euler(0f,UnityEngine.Random.Range(-111,111),0f));
 		// Adds one to the zombie count so the cap sees it.
 		Zombie.Calculate(1);
 		spawned++;

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 #pragma warning disable 168
@@ -33,14 +32,13 @@ public class speedRadar : MonoBehaviour {
 	public virtual void  OnTriggerEnter(Collider other) {
 		if (other.gameObject.tag == "Player") {
 			Debug.Log("player entered into radar zone");
-			SpeedingValue script  = default( SpeedingValue);
-			script= (SpeedingValue)other.gameObject.GetComponent(typeof(SpeedingValue));
+			SpeedingValue script  = other.gameObject.GetComponent<SpeedingValue>();
 			if (script) {
 				// A reading stays on screen for three seconds.
 				this.timer=3.0f;
 				// Rounds to one decimal: 87.46 becomes 87.5.
 				lastSpeed = Mathf.Round(script.nopeus*10)/10;
-				teksti.text = RuntimeServices.op_Addition(string.Empty,lastSpeed) ;
+				teksti.text = string.Empty + lastSpeed ;
 			}
 		}
 	}

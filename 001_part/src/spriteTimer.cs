@@ -23,7 +23,7 @@ public class spriteTimer : MonoBehaviour {
 	}
 
 	public virtual void  Start () {
-		spriteRenderer = (SpriteRenderer) GetComponent(typeof(SpriteRenderer));
+		spriteRenderer = GetComponent<SpriteRenderer>();
 		if ( frames.Length > 1 )spriteRenderer.sprite = frames[0];
 	}
 

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 #pragma warning disable 168
@@ -41,7 +40,7 @@ public class stayOnRails : MonoBehaviour {
 		done = true;
 		// Marks the achievement in PlayerPrefs under its ID; done stops repeat unlocks this run.
 		PlayerPrefs.SetInt(achievementID,1);
-		Debug.Log(	RuntimeServices.op_Addition("Achievement: ", achievementID) );
+		Debug.Log(	"Achievement: " + achievementID );
 	}
 
 	public virtual void Main() {

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 #pragma warning disable 168
@@ -19,7 +18,7 @@ public class subMenuNavi : MonoBehaviour {
 	}
 
 	public virtual void  SubMenuSelection () {
-		if (defaultButton) Debug.Log( RuntimeServices.op_Addition("Selection on ",defaultButton.name) );
+		if (defaultButton) Debug.Log( "Selection on " + defaultButton.name );
 		// Selects the default button only when it is active in the hierarchy.
 		if (defaultButton && defaultButton.activeInHierarchy) defaultButton.SendMessage("Select");
 	}

@@ -37,10 +37,10 @@ public virtual void Start() {
     player = GameObject.FindWithTag("Player").transform;
 
 	// Automatically check for NavMeshAgent component if it wasn't set via the Inspector
-	if (!navMeshComponent)  navMeshComponent = (UnityEngine.AI.NavMeshAgent)gameObject.GetComponent(typeof(UnityEngine.AI.NavMeshAgent));
+	if (!navMeshComponent)  navMeshComponent = gameObject.GetComponent<UnityEngine.AI.NavMeshAgent>();
 	
 	// Automatically check for the smoke particle system if it wasn't set via the Inspector
-	if (!smokePrefab) smokePrefab = (ParticleSystem)gameObject.GetComponent(typeof(ParticleSystem));
+	if (!smokePrefab) smokePrefab = gameObject.GetComponent<ParticleSystem>();
 
     // A low centre of mass keeps the tank from tipping over when bumped.
     GetComponent<Rigidbody>().centerOfMass = new Vector3(0f, -1.5f, 0.2f);
@@ -106,7 +106,7 @@ public virtual void Fire () {
     if (Time.time > fireRate + lastShot) {
 			if(suuliekki) suuliekki.Play();
 			GameObject newLaserBolt = null;
-			newLaserBolt = (GameObject) Instantiate(ammus, gunEnd.position, tykki.rotation);
+			newLaserBolt = Instantiate(ammus, gunEnd.position, tykki.rotation);
 			
 			// Keeps the new bullet from hitting the tank that fired it.
 			Physics.IgnoreCollision(newLaserBolt.GetComponent<Collider>(), GetComponent<Collider>());

@@ -8,7 +8,7 @@ public class textmeshShadow : MonoBehaviour {
 	
 	// Use this for initialization
 	public virtual void Start () {
-	    teksti = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
+	    teksti = gameObject.GetComponent<TextMesh>();
 		// Mirrors referText every frame so this mesh acts as a shadow copy of that text.
 		teksti.text = referText.text;
 	}

@@ -15,7 +15,7 @@ public class timeTextDynamic : MonoBehaviour {
 	// Use this for initialization
 	public virtual void Start () {
 		rendi = GetComponent<Renderer>();
-		tm = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
+		tm = gameObject.GetComponent<TextMesh>();
 		// Reads the best time stored under "<level>_time", the key sumUpGlobalTime adds up.
 		levelcode = MySceneLoader.loadedLevelName()+"_time";
 		levelRecord = PlayerPrefs.GetFloat(levelcode);
@@ -44,13 +44,13 @@ public class timeTextDynamic : MonoBehaviour {
 	    }else{
 	    	formatSec = sec;
 	    }
-	    var output2 = string.Format("{0:00}:{1:00}", mins, formatSec);
+	    var output = string.Format("{0:00}:{1:00}", mins, formatSec);
 	    
 		// Turns the text the record colour once the run goes past the stored time.
 		if(Score.time > levelRecord){
 			rendi.material.color = recordtimeColor;
 		}
-		tm.text = output2;
+		tm.text = output;
 		
 	}
 

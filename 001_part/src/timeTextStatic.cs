@@ -10,7 +10,7 @@ public class timeTextStatic : MonoBehaviour {
 	
 	// Use this for initialization
 	public virtual void Start () {
-		tm = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
+		tm = gameObject.GetComponent<TextMesh>();
 	}
 	
 	// Update is called once per frame
@@ -27,9 +27,9 @@ public class timeTextStatic : MonoBehaviour {
 	int time_int = (int)Mathf.Round(Score.time*100); 	
 
 	string time_intStr;
-	string time_secs;
+	string time_hundredths;
 	string time_mins;
-	string time_msecs;
+	string time_secs;
 	
 	time_intStr = time_int.ToString("F0");
 	
@@ -38,23 +38,23 @@ public class timeTextStatic : MonoBehaviour {
 	  time_intStr = "0"+time_intStr;
 	
 	// All but the last two digits give whole seconds, here 75, which become 1 minute 15.
-	time_msecs = time_intStr.Substring(0, time_intStr.Length - 2);
+	time_secs = time_intStr.Substring(0, time_intStr.Length - 2);
 	int time_secs_int;
-	int.TryParse(time_msecs, out time_secs_int);
+	int.TryParse(time_secs, out time_secs_int);
 	int time_mins_int = (int)Mathf.Floor(time_secs_int/60);
     time_secs_int = time_secs_int%60;
     
-    	time_msecs = ""+time_secs_int;
+    	time_secs = ""+time_secs_int;
     	if(time_secs_int < 10)
-    		time_msecs = "0"+time_secs_int;
+    		time_secs = "0"+time_secs_int;
     	time_mins = ""+time_mins_int;
     	if(time_mins_int < 10)
     		time_mins = "0"+time_mins_int;
 	
 	// Last two digits are the hundredths, giving "01:15.34" for 75.34 s.
-	time_secs = time_intStr.Substring(time_intStr.Length - 2);
+	time_hundredths = time_intStr.Substring(time_intStr.Length - 2);
 	
-	niceTime = time_mins+":"+time_msecs+"."+time_secs;
+	niceTime = time_mins+":"+time_secs+"."+time_hundredths;
 	// Also published to Score.niceTime for other scripts to read.
 	Score.niceTime = niceTime;
 	tm.text = niceTime;

@@ -208,7 +208,7 @@ public virtual void Fire () {
 		GameObject newLaserBolt = null;
 		// The bullet spawns straight at the aim point; ufoBullet deals its damage on Awake there,
 		// with no flight.
-		newLaserBolt = (GameObject) Instantiate(ammus, aim, Quaternion.identity);
+		newLaserBolt = Instantiate(ammus, aim, Quaternion.identity);
         	
         lastShot = Time.time;
 	}

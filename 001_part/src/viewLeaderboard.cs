@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class viewLeaderboard : MonoBehaviour
@@ -54,7 +53,7 @@ public class viewLeaderboard : MonoBehaviour
 
 	public virtual IEnumerator Click()
 	{
-		Debug.Log(RuntimeServices.op_Addition("lb ", leaderboard));
+		Debug.Log("lb " + leaderboard);
 		if (clickLock)
 		{
 			yield break;

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
-using Boo.Lang;
 
 [Serializable]
 public class waypoints : MonoBehaviour
@@ -21,7 +19,7 @@ public class waypoints : MonoBehaviour
 		float distance = Vector3.Distance(transform.position, oh[currentWaypoint].position);
 		if (!(distance > 0.15f))
 		{
-			if (currentWaypoint < Extensions.get_length(oh) - 1)
+			if (currentWaypoint < oh.Length - 1)
 			{
 				currentWaypoint++;
 			}
