@@ -30,7 +30,7 @@ public class getButtons_carControl : MonoBehaviour
     public virtual void Start()
     {
         if (!this.cam)
-            this.cam = (Camera)this.gameObject.GetComponent(typeof(Camera));
+            this.cam = this.gameObject.GetComponent<Camera>();
     }
 
     public virtual void Update()
