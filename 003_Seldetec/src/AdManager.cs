@@ -306,7 +306,7 @@ public class AdManager : MonoBehaviour
         Debug.Log("spent money: " + amount);
 
         // PlayerPrefs.GetInt returns 0 for a missing key, so a new player starts with 0.
-        int totalMoney = PlayerPrefs.GetInt("totalMoney") as int? ?? 0;
+        int totalMoney = PlayerPrefs.GetInt("totalMoney");
 
         int leftOver = totalMoney - amount;
 
@@ -332,12 +332,12 @@ public class AdManager : MonoBehaviour
     public void GainMoney(int amount)
     {
         debugMsg = "gainmoney";
-        int totalMoney = PlayerPrefs.GetInt("totalMoney") as int? ?? 0;
+        int totalMoney = PlayerPrefs.GetInt("totalMoney");
 
         // The sum is not checked for int overflow.
-        int microExchange = totalMoney + amount;
+        int newTotal = totalMoney + amount;
 
-        PlayerPrefs.SetInt("totalMoney", microExchange);
+        PlayerPrefs.SetInt("totalMoney", newTotal);
         PlayerPrefs.Save();
 
         if (DataManager.Instance != null)
@@ -379,11 +379,11 @@ public class AdManager : MonoBehaviour
             boost = 3000;
         }
 
-        int totalMoney = PlayerPrefs.GetInt("totalMoney") as int? ?? 0;
+        int totalMoney = PlayerPrefs.GetInt("totalMoney");
 
-        int microExchange = totalMoney + boost;
+        int newTotal = totalMoney + boost;
 
-        PlayerPrefs.SetInt("totalMoney", microExchange);
+        PlayerPrefs.SetInt("totalMoney", newTotal);
         PlayerPrefs.Save();
 
         if (DataManager.Instance != null)
@@ -469,25 +469,25 @@ public class AdManager : MonoBehaviour
 
     public bool getInterstitialStatus()
     {
-        bool bolli = false;
+        bool loaded = false;
 
         if (interstitial != null && interstitial.IsLoaded())
         {
-            bolli = true;
+            loaded = true;
         }
 
-        return bolli;
+        return loaded;
     }
 
     public bool getRewardBasedVideoStatus()
     {
-        bool bolli = false;
+        bool loaded = false;
 
         if (rewardBasedVideo != null && rewardBasedVideo.IsLoaded())
         {
-            bolli = true;
+            loaded = true;
         }
-        return bolli;
+        return loaded;
     }
 
     private void ShowRewardBasedVideo()

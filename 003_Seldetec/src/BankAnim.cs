@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Shows banked credits plus the amount in "MoneyCounter", so the total appears to grow while that
@@ -18,7 +17,7 @@ public class BankAnim : MonoBehaviour {
 		// next Start.
 		pankki = PlayerPrefs.GetInt ("totalMoney");
 
-		kaannos = ""+((List<Dictionary<string, object>>)LocalizationManager.Instance.data)[PlayerPrefs.GetInt("Language")][prefix];
+		kaannos = ""+LocalizationManager.Instance.data[PlayerPrefs.GetInt("Language")][prefix];
 	
 	}
 	

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Shows "totalMoney" each frame, after clamping it once to the maximum at start.
@@ -20,7 +19,7 @@ public class CurrentCreditsCS : MonoBehaviour
 
     void Start()
     {
-        kaannos = "" + ((List<Dictionary<string, object>>)LocalizationManager.Instance.data)[PlayerPrefs.GetInt("Language")][prefix];
+        kaannos = "" + LocalizationManager.Instance.data[PlayerPrefs.GetInt("Language")][prefix];
 
         
         // Clamps an oversized balance, for example 1000000000 becomes 999999999, and then lets

@@ -274,8 +274,8 @@ public class GPManager : MonoBehaviour
     // Helper function to convert bytes to a serialized string.
     string FromBytes(byte[] bytes)
     {
-        string outty = System.Text.Encoding.UTF8.GetString(bytes);
-        return outty;
+        string text = System.Text.Encoding.UTF8.GetString(bytes);
+        return text;
     }
 
 

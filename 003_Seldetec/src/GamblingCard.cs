@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -63,7 +62,7 @@ public class GamblingCard : MonoBehaviour {
         transform.localScale *= 1.5f;
         // The text comes from the table indexed by the stored Language (0 when unset), key "YOU
         // WON".
-        subtitle.text = ((List<Dictionary<string, object>>)LocalizationManager.Instance.data)[PlayerPrefs.GetInt("Language")]["YOU WON"] + ": " + niceValue + "!";
+        subtitle.text = LocalizationManager.Instance.data[PlayerPrefs.GetInt("Language")]["YOU WON"] + ": " + niceValue + "!";
         AdManager.Instance.GainMoney(myValue);
         returnButton.SetActive(true);
     }

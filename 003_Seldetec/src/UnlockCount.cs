@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Shows unlocked products against the total, for example "UNLOCKED: 3/10", once DataManager
@@ -20,7 +19,7 @@ public class UnlockCount : MonoBehaviour {
 	}
 
 	void Start () {
-		kaannos = ""+((List<Dictionary<string, object>>)LocalizationManager.Instance.data)[PlayerPrefs.GetInt("Language")][prefix];
+		kaannos = ""+LocalizationManager.Instance.data[PlayerPrefs.GetInt("Language")][prefix];
 	}
 	
 	// Update is called once per frame

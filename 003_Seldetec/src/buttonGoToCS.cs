@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 
 public class buttonGoToCS : MonoBehaviour {
 
@@ -21,10 +20,10 @@ public class buttonGoToCS : MonoBehaviour {
         if (GetComponent<AudioSource>() != null) { myAudio =  GetComponent<AudioSource>(); }
 
         // initText and loadText start as lookup keys and are replaced by the translated text.
-        string konvertoitu = "" + ((List<Dictionary<string, object>>)LocalizationManager.Instance.data)[PlayerPrefs.GetInt("Language")][initText];
+        string konvertoitu = "" + LocalizationManager.Instance.data[PlayerPrefs.GetInt("Language")][initText];
         initText = konvertoitu;
 
-        konvertoitu = "" + ((List<Dictionary<string, object>>)LocalizationManager.Instance.data)[PlayerPrefs.GetInt("Language")][loadText];
+        konvertoitu = "" + LocalizationManager.Instance.data[PlayerPrefs.GetInt("Language")][loadText];
         loadText = konvertoitu;
 
         if (teksti)

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class buttonMusicVolumeCS : MonoBehaviour {
 
@@ -20,7 +19,7 @@ public class buttonMusicVolumeCS : MonoBehaviour {
             myAudio = GetComponent<AudioSource>();
         }
 
-        konvertoitu = "" + ((List<Dictionary<string, object>>)LocalizationManager.Instance.data)[PlayerPrefs.GetInt("Language")]["MUSIC"];
+        konvertoitu = "" + LocalizationManager.Instance.data[PlayerPrefs.GetInt("Language")]["MUSIC"];
 
         konvertoitu = konvertoitu.Replace("\\N", "\n");
 

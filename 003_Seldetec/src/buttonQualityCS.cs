@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class buttonQualityCS : MonoBehaviour
 {
@@ -13,7 +12,7 @@ public class buttonQualityCS : MonoBehaviour
     // Use this for initialization
     void Start () {
 
-        konvertoitu = "" + ((List<Dictionary<string, object>>)LocalizationManager.Instance.data)[PlayerPrefs.GetInt("Language")]["SHADOWS"];
+        konvertoitu = "" + LocalizationManager.Instance.data[PlayerPrefs.GetInt("Language")]["SHADOWS"];
 
         konvertoitu = konvertoitu.Replace("\\N", "\n");
 

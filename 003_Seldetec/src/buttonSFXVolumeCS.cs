@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class buttonSFXVolumeCS : MonoBehaviour {
 
@@ -24,7 +23,7 @@ public class buttonSFXVolumeCS : MonoBehaviour {
         // played through the listener.
         AudioListener.volume = PlayerPrefs.GetFloat("SFXVolume");
 
-        konvertoitu = "" + ((List<Dictionary<string, object>>)LocalizationManager.Instance.data)[PlayerPrefs.GetInt("Language")]["SFX"];
+        konvertoitu = "" + LocalizationManager.Instance.data[PlayerPrefs.GetInt("Language")]["SFX"];
         konvertoitu = konvertoitu.Replace("\\N", "\n");
 
         if (teksti)

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Toggle for the "WeatherChanges" preference, where any value above zero means on and the label
@@ -17,7 +16,7 @@ public class buttonWeatherCS : MonoBehaviour
     {
         // The language index from prefs selects the dictionary and "WEATHER" is its key; a bad
         // index or missing key throws here.
-        konvertoitu = "" + ((List<Dictionary<string, object>>)LocalizationManager.Instance.data)[PlayerPrefs.GetInt("Language")]["WEATHER"];
+        konvertoitu = "" + LocalizationManager.Instance.data[PlayerPrefs.GetInt("Language")]["WEATHER"];
         i = PlayerPrefs.GetInt("WeatherChanges");
         if (i > 0)
         {

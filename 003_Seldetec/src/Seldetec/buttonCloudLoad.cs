@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 namespace Seldetec
 {
@@ -14,7 +13,7 @@ namespace Seldetec
         void Start () {
             // The row index is the saved Language value; the literal "\N" in the text becomes a
             // real line break.
-            konvertoitu = "" + ((List<Dictionary<string, object>>)LocalizationManager.Instance.data)[PlayerPrefs.GetInt("Language")]["LOAD"];
+            konvertoitu = "" + LocalizationManager.Instance.data[PlayerPrefs.GetInt("Language")]["LOAD"];
             konvertoitu = konvertoitu.Replace("\\N", "\n");
             teksti.text = konvertoitu;
         }
