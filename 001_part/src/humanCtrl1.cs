@@ -244,7 +244,7 @@ public class humanCtrl1 : MonoBehaviour {
 			skidLeft.transform.parent = null ; //left side skidmarks
 		}
 		StartCoroutine(Ragdoll ());
-		GameObject ep = Instantiate(exploPrefab ,transform.position,Quaternion.identity) as GameObject ;
+		GameObject ep = Instantiate(exploPrefab ,transform.position,Quaternion.identity) ;
 	}
 	
 	/// <summary>
